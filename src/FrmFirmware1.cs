@@ -1,5 +1,4 @@
 using AntdUI;
-using HZH_Controls.Forms;
 using log4net;
 using NPOI.HSSF.Record;
 using NPOI.SS.UserModel;

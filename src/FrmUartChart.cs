@@ -4,10 +4,12 @@ using NPOI.OpenXmlFormats.Dml;
 using NPOI.SS.Formula.Functions;
 using Sunny.UI;
 using Steema.TeeChart.Styles;
-using Steema.TeeChart.Tools;
 using Steema.TeeChart;
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using NPOI.HSSF.UserModel;
 
 using System.Windows.Forms;
 using static DataLink.FrmSerial;
@@ -32,7 +34,7 @@ namespace DataLink
         /// the try and is only logged. Frames that arrive while IsBusy is true are dropped, not
         /// queued.
         /// </summary>
-        private void ParseUartBuf(byte[] buf)
+        internal void ParseUartBuf(byte[] buf)
         {
             // Serial data arrives off the UI thread. The call is re-posted to the UI thread so the
             // history lists and chart series are only touched there. Invoke blocks the caller
@@ -667,6 +669,285 @@ namespace DataLink
                     }
                 }
             }
+        }
+        #endregion
+
+        #region 字段
+        private readonly FrmMain parent;
+        private readonly FrmSerial SecondParent;
+        private event EventHandler ConnectEvent;
+        private delegate void Dele_ParseUartBuf(byte[] buf);
+
+        /// <summary>
+        /// True while the records are saved, loaded or reset; telemetry arriving then is dropped.
+        /// </summary>
+        internal bool IsBusy = false;
+        /// <summary>Each channel's records, index 0 for channel 1, and their running counts.</summary>
+        internal readonly List<Drone>[] DataList = Enumerable.Range(0, 8).Select(i => new List<Drone>()).ToArray();
+        internal readonly int[] CountList = new int[8];
+        /// <summary>The records of the chosen channel that the series show.</summary>
+        private readonly List<Drone> DynamicData = new List<Drone>();
+        /// <summary>The nine series, in the order of the record fields.</summary>
+        private Steema.TeeChart.Styles.FastLine[] chart;
+        /// <summary>The channel shown, 1 to 8.</summary>
+        private int CurrentChannel = 1;
+
+        private double MotorPloes => TbMotorPloes.DoubleValue;
+        private double GearRatio => TbGearRatio.DoubleValue;
+        #endregion
+
+        public FrmUartChart(Form main, Form serial)
+        {
+            InitializeComponent();
+            // main must be the FrmMain and serial its FrmSerial; the A box's buttons act on this page.
+            parent = (FrmMain)main;
+            SecondParent = (FrmSerial)serial;
+            ConnectEvent += parent.OnConnectedChange;
+            SecondParent.This_OnOffA += BtnOnOff_Click;
+            SecondParent.This_Save += BtnSave_Click;
+            SecondParent.This_LoadA += BtnLoad_Click;
+            SecondParent.This_ResetA += BtnReset_Click;
+        }
+
+        private static double GetDouble(double value)
+        {
+            return Math.Round(value, 2);
+        }
+
+        /// <summary>follow shows the latest 500 points; otherwise every point is shown.</summary>
+        private void InitAxes(bool follow)
+        {
+            int count = chart[0].Count;
+            if (follow)
+            {
+                tChart1.Axes.Bottom.SetMinMax(Math.Max(0, count - 500), Math.Max(count, 500));
+            }
+            else
+            {
+                tChart1.Axes.Bottom.Automatic = true;
+            }
+        }
+
+        /// <summary>Shows the chosen channel's latest record in FrmSerial's value view.</summary>
+        private void UpdateValue()
+        {
+            if (DynamicData.Count == 0)
+            {
+                return;
+            }
+            Drone d = DynamicData[DynamicData.Count - 1];
+            SecondParent.ShowReal(0);
+            SecondParent.Values = new double[] { d.Id, d.Rpm, d.Ppm, d.Pwm, d.Volt, d.Input, d.Output, d.Mos, d.Cap, d.Status }.Select(v => v.ToString()).ToArray();
+        }
+
+        /// <summary>Puts the chosen channel's records into the series again.</summary>
+        private void Replot()
+        {
+            DynamicData.Clear();
+            DynamicData.AddRange(DataList[CurrentChannel - 1]);
+            foreach (var series in chart)
+            {
+                series.Clear();
+            }
+            foreach (Drone d in DynamicData)
+            {
+                double[] values = { d.Rpm, d.Ppm, d.Pwm, d.Volt, d.Input, d.Output, d.Mos, d.Cap, d.Status };
+                for (int i = 0; i < values.Length; i++)
+                {
+                    chart[i].Add(values[i]);
+                }
+            }
+            InitAxes(SecondParent.IsOpen);
+        }
+
+        private void Channel_CheckedChanged(object sender, EventArgs e)
+        {
+            if (sender is RadioButton rb && rb.Checked)
+            {
+                CurrentChannel = (int)rb.Tag;
+                Replot();
+            }
+        }
+
+        #region 串口A
+        /// <summary>Opens PortA at BaudA in mode 1 (UART telemetry), or closes the port.</summary>
+        private void BtnOnOff_Click(object sender, EventArgs e)
+        {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
+            if (SecondParent.IsOpen == false)
+            {
+                SecondParent.IsOpen = true;
+                var baud = Convert.ToInt32(SecondParent.BaudA);
+                parent.TbConnectEnabled = false;
+                parent.SetMenuEnabled(Name, false);
+                SecondParent.LoadEnabled = false;
+                SecondParent.ResetEnabled = false;
+                SecondParent.SaveEnabled = true;
+                SecondParent.OnOffText = "关闭";
+                SecondParent.CbBaudsEnabled = false;
+                SecondParent.CbSerialsEnabled = false;
+                ConnectEvent?.Invoke(this, new ConnectedChangeEvent() { Port = SecondParent.PortA, Baud = baud, Mode = 1 });
+            }
+            else
+            {
+                ConnectEvent?.Invoke(this, new ConnectedChangeEvent() { IsOpen = false });
+            }
+        }
+
+        public void OnConnectedChange(object sender, EventArgs e)
+        {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
+            var connectedChangeEvent = (ConnectedChangeEvent)e;
+            if (connectedChangeEvent.IsOpen == null)
+            {
+                if (connectedChangeEvent.IsError)
+                {
+                    DoClose();
+                    MsgBox.Show(parent, connectedChangeEvent.Msg, "串口打开失败");
+                }
+            }
+            else if (connectedChangeEvent.IsOpen == false)
+            {
+                DoClose();
+            }
+        }
+
+        private void DoClose()
+        {
+            parent.TbConnectEnabled = true;
+            parent.SetMenuEnabled(Name, true);
+            SecondParent.LoadEnabled = true;
+            SecondParent.ResetEnabled = true;
+            SecondParent.SaveEnabled = true;
+            SecondParent.OnOffText = "打开";
+            SecondParent.CbBaudsEnabled = true;
+            SecondParent.CbSerialsEnabled = true;
+            SecondParent.IsOpen = false;
+        }
+
+        private static readonly string[] Columns = { "序号", "ID", "转速", "油门(%)", "PWM(%)", "电压(V)", "输入电流(A)", "输出电流(A)", "MOS温度", "电容温度", "状态" };
+
+        /// <summary>Saves every channel's records into one .xls under Data/, a sheet per channel.</summary>
+        private void BtnSave_Click(object sender, EventArgs e)
+        {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
+            IsBusy = true;
+            try
+            {
+                Directory.CreateDirectory("Data");
+                string path = Path.Combine("Data", "Uart-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls");
+                var workbook = new HSSFWorkbook();
+                for (int i = 0; i < 8; i++)
+                {
+                    var sheet = workbook.CreateSheet("通道" + (i + 1));
+                    var header = sheet.CreateRow(0);
+                    for (int c = 0; c < Columns.Length; c++)
+                    {
+                        header.CreateCell(c).SetCellValue(Columns[c]);
+                    }
+                    for (int r = 0; r < DataList[i].Count; r++)
+                    {
+                        Drone d = DataList[i][r];
+                        double[] values = { d.Count, d.Id, d.Rpm, d.Ppm, d.Pwm, d.Volt, d.Input, d.Output, d.Mos, d.Cap, d.Status };
+                        var row = sheet.CreateRow(r + 1);
+                        for (int c = 0; c < values.Length; c++)
+                        {
+                            row.CreateCell(c).SetCellValue(values[c]);
+                        }
+                    }
+                }
+                using (var fs = File.Create(path))
+                {
+                    workbook.Write(fs);
+                }
+                MsgBox.Show(parent, "已保存到 " + Path.GetFullPath(path), "温馨提示");
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex.Message);
+                MsgBox.Show(parent, "保存失败：" + ex.Message, "温馨提示");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+
+        /// <summary>
+        /// Loads the chosen workbooks in place of the records, sheet i into channel i + 1, plots the
+        /// chosen channel and names the files in FrmSerial's file box.
+        /// </summary>
+        private void BtnLoad_Click(object sender, EventArgs e)
+        {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
+            using (var dialog = new OpenFileDialog { Filter = "Excel|*.xls;*.xlsx", Multiselect = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                IsBusy = true;
+                try
+                {
+                    ClearRecords();
+                    foreach (string file in dialog.FileNames)
+                    {
+                        var ds = NPOIHelper.ImportExceltoDs(File.OpenRead(file));
+                        for (int i = 0; i < 8 && i < ds.Tables.Count; i++)
+                        {
+                            foreach (System.Data.DataRow row in ds.Tables[i].Rows)
+                            {
+                                double[] v = row.ItemArray.Select(Convert.ToDouble).ToArray();
+                                DataList[i].Add(new Drone((int)v[0], (int)v[1], v[2], v[3], v[4], v[5], v[6], v[7], v[8], v[9], v[10]));
+                            }
+                            CountList[i] = DataList[i].Count;
+                        }
+                    }
+                    Replot();
+                    SecondParent.filenamedis(this, new filenameevent() { filenames = dialog.FileNames });
+                }
+                catch (Exception ex)
+                {
+                    Log.Error(ex.Message);
+                    MsgBox.Show(parent, "载入失败：" + ex.Message, "温馨提示");
+                }
+                finally
+                {
+                    IsBusy = false;
+                }
+            }
+        }
+
+        private void BtnReset_Click(object sender, EventArgs e)
+        {
+            if (IsDisposed || !Visible)
+            {
+                return;
+            }
+            ClearRecords();
+            Replot();
+            SecondParent.filenamedis(this, new filenameevent() { clear = true });
+        }
+
+        private void ClearRecords()
+        {
+            foreach (var list in DataList)
+            {
+                list.Clear();
+            }
+            Array.Clear(CountList, 0, CountList.Length);
         }
         #endregion
     }

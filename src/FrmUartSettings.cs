@@ -7,9 +7,6 @@ namespace DataLink
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using Newtonsoft.Json;
-    using DataLink.Event;
-    using DataLink.Helper;
-    using DataLink.DevComponents.DotNetBar.Controls;
 
     public partial class FrmUartSettings : Form
     {

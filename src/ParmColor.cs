@@ -1,4 +1,3 @@
-using MetroFramework.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using log4net.Repository.Hierarchy;
 using System.Timers;
 using log4net;
-using DataLink.WordModel;
 using AntdUI;
 
 namespace DataLink

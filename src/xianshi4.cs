@@ -1,4 +1,3 @@
-using HZH_Controls.Forms;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,0 +1,8 @@
+namespace DataLink
+{
+    public enum UsbStateChange
+    {
+        Added,
+        Removed
+    }
+}

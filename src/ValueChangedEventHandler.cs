@@ -1,0 +1,6 @@
+using System;
+
+namespace DataLink
+{
+    public delegate void ValueChangedEventHandler(object sender, ValueChangedEventArgs e);
+}
