@@ -123,12 +123,11 @@ namespace DataLink
         #region 接口区
 
         /// <summary>
-        /// This runs on a worker thread and re-enters itself on the UI thread through Invoke. It
-        /// does nothing while the form is hidden or disposed.
+        /// Called from any thread, it re-enters itself on the UI thread through Invoke. It does
+        /// nothing while the form is hidden or disposed.
         /// </summary>
-        public async void OnInfoChange(object sender, EventArgs e)
+        public void OnInfoChange(object sender, EventArgs e)
         {
-            await Task.Run(() =>
             {
                 if (Visible && !IsDisposed)
                 {
@@ -153,16 +152,15 @@ namespace DataLink
                         }
                     }
                 }
-            });
+            }
         }
 
         /// <summary>
         /// Handles a device reply by filling DefaultBuf, pushing values into the editors, or
         /// retrying once on failure.
         /// </summary>
-        public async void OnParameterChange(object sender, EventArgs e)
+        public void OnParameterChange(object sender, EventArgs e)
         {
-            await Task.Run(() =>
             {
                 if (Visible && !IsDisposed)
                 {
@@ -222,8 +220,8 @@ namespace DataLink
                                     }
                                 }
 
-                                // Each editor reads two bytes at Address * 2, so DefaultBuf must
-                                // hold at least (Address + 1) * 2 bytes. Otherwise
+                                // Each editor reads its bytes (two, four for a 4-byte radio) at
+                                // Address * 2, so DefaultBuf must hold them. Otherwise
                                 // Buffer.BlockCopy throws.
                                 for (int i = 0; i < FlowPanel.Controls.Count; i++)
                                 {
@@ -239,11 +237,12 @@ namespace DataLink
                                     {
                                         TypeRadio rb = FlowPanel.Controls[i] as TypeRadio;
 
-                                        byte[] temp = new byte[2];
-                                        Buffer.BlockCopy(DefaultBuf, Convert.ToInt32(rb.Address) * 2, temp, 0, 2);
-                                        // The two bytes are read big-endian, so { 0x01, 0x2C }
+                                        // A 4-byte value spans two registers, as Write puts it.
+                                        byte[] temp = new byte[rb.Bytes == 4 ? 4 : 2];
+                                        Buffer.BlockCopy(DefaultBuf, Convert.ToInt32(rb.Address) * 2, temp, 0, temp.Length);
+                                        // The bytes are read big-endian, so { 0x01, 0x2C }
                                         // gives 300.
-                                        int device_value = (((temp[0] & 0xff) << 8) | (temp[1] & 0xff));
+                                        int device_value = temp.ToInt();
                                         rb.RealValue = device_value;
                                     }
                                 }
@@ -322,7 +321,7 @@ namespace DataLink
                         }
                     }
                 }
-            });
+            }
         }
 
         /// <summary>

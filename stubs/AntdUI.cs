@@ -10,13 +10,18 @@ namespace AntdUI
     {
     }
 
-    /// <summary>Stacks its children left to right.</summary>
-    public class StackPanel : FlowLayoutPanel
+    /// <summary>Stacks its children left to right, each at its own width and the panel's height.</summary>
+    public class StackPanel : Panel
     {
-        public StackPanel()
+        protected override void OnLayout(LayoutEventArgs levent)
         {
-            FlowDirection = FlowDirection.LeftToRight;
-            WrapContents = false;
+            base.OnLayout(levent);
+            int x = Padding.Left;
+            foreach (Control child in Controls)
+            {
+                child.SetBounds(x + child.Margin.Left, Padding.Top, child.Width, ClientSize.Height - Padding.Vertical);
+                x += child.Margin.Horizontal + child.Width;
+            }
         }
     }
 

@@ -195,7 +195,7 @@ class Adapter:
         esc = self.escs.get(self.channel)
         kind = "write" if frame[10] else "read"
         if esc is None:
-            self.log("01 17 %s for channel %d: no ESC, no answer" % (kind, self.channel))
+            self.log("01 17 %s for channel %d (%s): no ESC, no answer" % (kind, self.channel, crc.__name__))
             return
         count = 2 * frame[5]
         if frame[10]:
