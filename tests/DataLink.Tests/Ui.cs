@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -53,6 +54,14 @@ namespace DataLink.Tests
             return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
+        /// <summary>A private member of the program's code, for the rule tests.</summary>
+        public static object Member(object target, string name, params object[] args)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var field = target.GetType().GetField(name, flags);
+            return field != null ? field.GetValue(target) : target.GetType().GetMethod(name, flags).Invoke(target, args);
+        }
+
         public static void Click(Control root, string text)
         {
             All(root).OfType<Button>().First(b => b.Text == text && b.Visible).PerformClick();
@@ -80,6 +89,12 @@ namespace DataLink.Tests
                     Messages.Add(box.Text + ":" + box.Controls[0].Text);
                     box.Close();
                 }
+                // MessageBox.Show, as Mono draws it.
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Messages.Add(box.Text + ":" + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    box.Close();
+                }
             };
             closer.Start();
         }
@@ -93,9 +108,10 @@ namespace DataLink.Tests
         public readonly string Link = "/tmp/datalink-test-tty";
         public readonly string HidLink = "/tmp/datalink-test-hid";
 
-        public Sim(string args = "", string link = null)
+        public Sim(string args = "", string link = null, string hidLink = null)
         {
             Link = link ?? Link;
+            HidLink = hidLink ?? HidLink;
             string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/esc_sim.py"));
             process = Process.Start(new ProcessStartInfo("python3", $"-u {script} --link {Link} --hid-link {HidLink} {args}")
             {
