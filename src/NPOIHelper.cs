@@ -165,7 +165,7 @@ namespace DataLink
                             // Blank header cells are named after their column index.
                             if (headerRow.GetCell(j) == null)
                             {
-                                if (dtTable.Columns.IndexOf(Convert.ToString(j)) > 0)
+                                if (dtTable.Columns.IndexOf(Convert.ToString(j)) >= 0)
                                 {
                                     DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
                                     dtTable.Columns.Add(column);
@@ -176,7 +176,7 @@ namespace DataLink
                                     dtTable.Columns.Add(column);
                                 }
                             }
-                            else if (dtTable.Columns.IndexOf(headerRow.GetCell(j).ToString()) > 0)
+                            else if (dtTable.Columns.IndexOf(headerRow.GetCell(j).ToString()) >= 0)
                             {
                                 DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
                                 dtTable.Columns.Add(column);
@@ -325,7 +325,7 @@ namespace DataLink
                         {
                             if (headerRow.GetCell(j) == null)
                             {
-                                if (dtTable.Columns.IndexOf(Convert.ToString(j)) > 0)
+                                if (dtTable.Columns.IndexOf(Convert.ToString(j)) >= 0)
                                 {
                                     DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
                                     dtTable.Columns.Add(column);
@@ -336,7 +336,7 @@ namespace DataLink
                                     dtTable.Columns.Add(column);
                                 }
                             }
-                            else if (dtTable.Columns.IndexOf(headerRow.GetCell(j).ToString()) > 0)
+                            else if (dtTable.Columns.IndexOf(headerRow.GetCell(j).ToString()) >= 0)
                             {
                                 DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
                                 dtTable.Columns.Add(column);
