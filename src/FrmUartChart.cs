@@ -840,8 +840,7 @@ namespace DataLink
             {
                 return;
             }
-            IsBusy = true;
-            try
+            WhileBusy("保存失败：", () =>
             {
                 Directory.CreateDirectory("Data");
                 string path = Path.Combine("Data", "Uart-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls");
@@ -870,11 +869,21 @@ namespace DataLink
                     workbook.Write(fs);
                 }
                 MsgBox.Show(parent, "已保存到 " + Path.GetFullPath(path), "温馨提示");
+            });
+        }
+
+        /// <summary>Runs the work with telemetry held off; a failure is logged and shown after failed.</summary>
+        private void WhileBusy(string failed, Action work)
+        {
+            IsBusy = true;
+            try
+            {
+                work();
             }
             catch (Exception ex)
             {
                 Log.Error(ex.Message);
-                MsgBox.Show(parent, "保存失败：" + ex.Message, "温馨提示");
+                MsgBox.Show(parent, failed + ex.Message, "温馨提示");
             }
             finally
             {
@@ -898,8 +907,7 @@ namespace DataLink
                 {
                     return;
                 }
-                IsBusy = true;
-                try
+                WhileBusy("载入失败：", () =>
                 {
                     ClearRecords();
                     foreach (string file in dialog.FileNames)
@@ -917,16 +925,7 @@ namespace DataLink
                     }
                     Replot();
                     SecondParent.filenamedis(this, new filenameevent() { filenames = dialog.FileNames });
-                }
-                catch (Exception ex)
-                {
-                    Log.Error(ex.Message);
-                    MsgBox.Show(parent, "载入失败：" + ex.Message, "温馨提示");
-                }
-                finally
-                {
-                    IsBusy = false;
-                }
+                });
             }
         }
 
