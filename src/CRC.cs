@@ -73,9 +73,10 @@ namespace DataLink
             return new byte[] { crc, (byte)~crc };
         }
 
+        /// <summary>Same length and the same bytes.</summary>
         public static bool ByteEquals(byte[] a, byte[] b)
         {
-            return a.Length == b.Length && a.SequenceEqual(b);
+            return a.SequenceEqual(b);
         }
     }
 }
