@@ -83,9 +83,9 @@ namespace DataLink
             panel2.Controls.Clear();
             panel2.Controls.Add(m_xianshi);
             m_xianshi.Show();
-            // DeviceEvent and ChannelEvent reach views 1, 3 and 4 only. InfoEvent and
-            // clearescinfoEvent reach all four.
+            // DeviceEvent, InfoEvent, ChannelEvent and clearescinfoEvent reach all four views.
             DeviceEvent += m_xianshi.OnDeviceChange;
+            DeviceEvent += m_xianshi2.OnDeviceChange;
             DeviceEvent += m_xianshi3.OnDeviceChange;
             DeviceEvent += m_xianshi4.OnDeviceChange;
             InfoEvent += m_xianshi.OnInfoChange;
@@ -93,6 +93,7 @@ namespace DataLink
             InfoEvent += m_xianshi2.OnInfoChange;
             InfoEvent += m_xianshi3.OnInfoChange;
             ChannelEvent += m_xianshi.OnChannelChange;
+            ChannelEvent += m_xianshi2.OnChannelChange;
             ChannelEvent += m_xianshi3.OnChannelChange;
             ChannelEvent += m_xianshi4.OnChannelChange;
             clearescinfoEvent += m_xianshi.change_mode_fun;

@@ -6,11 +6,16 @@ namespace DataLink
 {
     /// <summary>
     /// The view of FrmFirmware1 for UE, CAN and CE: the eight channels' type, hardware and
-    /// firmware from the InfoChangeEvent of its level, and a tick on each present channel.
+    /// firmware from the InfoChangeEvent of its level, and a tick on each present channel. 扫描
+    /// starts the scan that feeds them, as on xianshi4.
     /// </summary>
     public class xianshi1 : Form
     {
         private readonly int level;
+        private readonly FrmMain parent;
+        private readonly Button BtnScan = new Button { Text = "扫描", Size = new Size(100, 40), Anchor = AnchorStyles.None, Enabled = false };
+        private bool isScan = true;                 //扫描标志
+        private bool begin_button = false;          //开始触发 用于确定设备掉线情况
         private readonly CheckBox[] CbChs = new CheckBox[8];
         private readonly TextBox[] TbControllers = new TextBox[8];
         private readonly TextBox[] TbHardwares = new TextBox[8];
@@ -23,6 +28,8 @@ namespace DataLink
         protected xianshi1(Form form, Form form2, int level)
         {
             this.level = level;
+            parent = (FrmMain)form2;
+            BtnScan.Click += BtnScan_Click;
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 4, RowCount = 10 };
             for (int col = 0; col < 4; col++)
             {
@@ -47,6 +54,7 @@ namespace DataLink
                 table.Controls.Add(TbHardwares[i], 2, i + 1);
                 table.Controls.Add(TbSoftwares[i], 3, i + 1);
             }
+            table.Controls.Add(BtnScan, 0, 9);
             var group = new GroupBox { Text = "设备信息", Dock = DockStyle.Fill, Padding = new Padding(8) };
             group.Controls.Add(table);
             Controls.Add(group);
@@ -80,13 +88,39 @@ namespace DataLink
             }
         }
 
-        /// <summary>The shown information belongs to the adapter that went away.</summary>
+        /// <summary>
+        /// Scanning is enabled only while a device is connected. On a disconnect the shown
+        /// information, which belongs to the adapter that went away, is cleared and a running scan
+        /// stopped.
+        /// </summary>
         public void OnDeviceChange(object sender, EventArgs e)
         {
-            if (e is DeviceChangeEvent info && !info.IsConnected)
+            if (e is DeviceChangeEvent info)
             {
-                Buttton_clear();
+                BtnScan.Enabled = info.IsConnected;
+                if (!info.IsConnected)
+                {
+                    Buttton_clear();
+                    if (begin_button)
+                    {
+                        begin_button = false;
+                        isScan = true;
+                        BtnScan.Text = "扫描";
+                        parent.ScanChannel(false, true);
+                    }
+                }
             }
+        }
+
+        //扫描设备
+        private void BtnScan_Click(object sender, EventArgs e)
+        {
+            // isScan still holds its state from before this click, so true starts a scan and false
+            // stops it.
+            parent.ScanChannel(isScan, true);
+            begin_button = true;
+            isScan = !isScan;
+            BtnScan.Text = isScan ? "扫描" : "停止";
         }
 
         public void change_mode_fun(object sender, EventArgs e)

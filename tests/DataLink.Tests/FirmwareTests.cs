@@ -117,6 +117,31 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void TheDataLinkViewsScanButtonFillsAndTicksTheChannels()
+        {
+            using (var sim = new Sim())
+            {
+                var main = Connect(sim, "固件升级");
+                try
+                {
+                    ChooseMode(main, "DataLink");
+                    var view = Ui.All(main.frmFirmware1).OfType<xianshi2>().Single();
+                    Assert.True(Ui.Pump(() => Ui.All(view).OfType<Button>().Any(b => b.Text == "扫描" && b.Enabled)));
+                    Ui.Click(view, "扫描");
+                    var ticks = Ui.All(view).OfType<CheckBox>().ToList();
+                    Assert.True(Ui.Pump(() => Ui.All(view).OfType<TextBox>().Count(t => t.Text == "ESC40A") == 3));
+                    Assert.Equal(new[] { true, true, true, true, false, false, false, false }, ticks.Select(c => c.Checked));
+                    Assert.Equal("V100", ((TextBox)Ui.Member(main.frmFirmware1, "text_316soft")).Text);
+                    Ui.Click(view, "停止");
+                }
+                finally
+                {
+                    Ui.Stop(main);
+                }
+            }
+        }
+
+        [Fact]
         public void EachModeButtonSwitchesTheAdapterAndShowsItsView()
         {
             using (var sim = new Sim())
