@@ -840,10 +840,10 @@ namespace DataLink
             {
                 return;
             }
-            WhileBusy("保存失败：", () =>
+            string path = Path.Combine("Data", "Uart-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls");
+            if (WhileBusy("保存失败：", () =>
             {
                 Directory.CreateDirectory("Data");
-                string path = Path.Combine("Data", "Uart-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls");
                 var workbook = new HSSFWorkbook();
                 for (int i = 0; i < 8; i++)
                 {
@@ -868,22 +868,30 @@ namespace DataLink
                 {
                     workbook.Write(fs);
                 }
+            }))
+            {
                 MsgBox.Show(parent, "已保存到 " + Path.GetFullPath(path), "温馨提示");
-            });
+            }
         }
 
-        /// <summary>Runs the work with telemetry held off; a failure is logged and shown after failed.</summary>
-        private void WhileBusy(string failed, Action work)
+        /// <summary>
+        /// Runs the work with telemetry held off; true when it succeeds. A failure is logged and
+        /// shown after failed once the telemetry flows again.
+        /// </summary>
+        private bool WhileBusy(string failed, Action work)
         {
             IsBusy = true;
             try
             {
                 work();
+                return true;
             }
             catch (Exception ex)
             {
                 Log.Error(ex.Message);
+                IsBusy = false;
                 MsgBox.Show(parent, failed + ex.Message, "温馨提示");
+                return false;
             }
             finally
             {

@@ -74,9 +74,13 @@ namespace DataLink.Tests
         public static readonly List<string> Messages = new List<string>();
         private static System.Windows.Forms.Timer closer;
 
+        /// <summary>Runs while a MsgBox shows, before it is closed.</summary>
+        public static Action WhileShown;
+
         private static void CloseMessages()
         {
             Messages.Clear();
+            WhileShown = null;
             if (closer != null)
             {
                 return;
@@ -86,6 +90,7 @@ namespace DataLink.Tests
             {
                 foreach (var box in Application.OpenForms.OfType<MsgBox>().ToList())
                 {
+                    WhileShown?.Invoke();
                     Messages.Add(box.Text + ":" + box.Controls[0].Text);
                     box.Close();
                 }
