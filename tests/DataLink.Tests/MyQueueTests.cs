@@ -78,14 +78,13 @@ namespace DataLink.Tests
             Assert.Equal(frame, frames[0]);
         }
 
+        /// <summary>The good frames but the A5 to A8 markers, which carry no checksum.</summary>
+        public static IEnumerable<object[]> CheckedFrames() => GoodFrames().Where(f => ((byte[])f[0])[0] < 0xA5 || ((byte[])f[0])[0] > 0xA8);
+
         [Theory]
-        [MemberData(nameof(GoodFrames))]
+        [MemberData(nameof(CheckedFrames))]
         public void AFrameWithABadChecksumIsNotTaken(byte[] frame)
         {
-            if (frame[0] >= 0xA5 && frame[0] <= 0xA8)
-            {
-                return; // the marker frames carry no checksum
-            }
             var bad = frame.ToArray();
             bad[bad.Length - 2] ^= 0x55;
             Assert.Empty(Frames(bad).Where(f => f[0] == frame[0] && f.Length == frame.Length));
