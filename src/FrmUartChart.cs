@@ -880,23 +880,23 @@ namespace DataLink
         /// </summary>
         private bool WhileBusy(string failed, Action work)
         {
+            string error = null;
             IsBusy = true;
             try
             {
                 work();
-                return true;
             }
             catch (Exception ex)
             {
                 Log.Error(ex.Message);
-                IsBusy = false;
-                MsgBox.Show(parent, failed + ex.Message, "温馨提示");
-                return false;
+                error = ex.Message;
             }
-            finally
+            IsBusy = false;
+            if (error != null)
             {
-                IsBusy = false;
+                MsgBox.Show(parent, failed + error, "温馨提示");
             }
+            return error == null;
         }
 
         /// <summary>
