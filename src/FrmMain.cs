@@ -35,6 +35,8 @@ namespace DataLink
         internal readonly FrmFirmware1 frmFirmware1;
         internal readonly FrmFirmwareB frmFirmwareB;
         private string[] lastPorts;
+        /// <summary>Whether the HID link was last reported to FrmFirmware1 as there.</summary>
+        private bool hidReported;
 
         /// <summary>The open port's session; the reader and frame threads run while it is theirs.</summary>
         private object session;
@@ -662,7 +664,7 @@ namespace DataLink
         /// Every second: serial ports that came or went go to FrmSerial and FrmFirmwareB; the HID
         /// link is opened when its device file appears and closed when it goes. Its state goes to
         /// FrmFirmware1 every second while it is there (so a view shown later learns it), and once
-        /// when it goes.
+        /// when it goes, whether closed here or by its reader when the device ended.
         /// </summary>
         private void WatchTimer_Tick(object sender, EventArgs e)
         {
@@ -679,17 +681,22 @@ namespace DataLink
                 OnUsbChange(UsbStateChange.Added);
             }
             bool present = File.Exists(hidPath);
+            if (!present)
+            {
+                Hid.Close();
+            }
+            if (hidReported && !Hid.IsOpen)
+            {
+                hidReported = false;
+                DeviceEvent?.Invoke(this, new DeviceChangeEvent() { IsConnected = false });
+            }
             if (present && !Hid.IsOpen)
             {
                 Hid.Open(hidPath);
             }
-            else if (!present && Hid.IsOpen)
-            {
-                Hid.Close();
-                DeviceEvent?.Invoke(this, new DeviceChangeEvent() { IsConnected = false });
-            }
             if (Hid.IsOpen)
             {
+                hidReported = true;
                 DeviceEvent?.Invoke(this, new DeviceChangeEvent() { IsConnected = true });
             }
         }

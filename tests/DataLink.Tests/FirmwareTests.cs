@@ -142,6 +142,39 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void LosingTheAdapterStopsTheViewsScan()
+        {
+            var main = Ui.Start();
+            try
+            {
+                Ui.Click(main, "固件升级");
+                var view = FastView(main);
+                var scan = Ui.All(view).OfType<Button>().Single(b => b.Text == "扫描");
+                using (var sim = new Sim(link: "/dev/ttyUSB7"))
+                {
+                    main.frmSerial.PortB = sim.Link;
+                    Ui.Click(main, "打开串口");
+                    Assert.True(Ui.Pump(() => scan.Enabled));
+                    Ui.Click(view, "扫描");
+                    Assert.True(Ui.Pump(() => Ui.All(view).OfType<TextBox>().Any(t => t.Text == "ESC40A")));
+                }
+                Assert.True(Ui.Pump(() => Ui.Messages.Contains("温馨提示:串口已断开连接") && scan.Text == "扫描" && !scan.Enabled));
+                using (var sim = new Sim(link: "/dev/ttyUSB7"))
+                {
+                    main.frmSerial.PortB = sim.Link;
+                    Ui.Click(main, "打开串口");
+                    Assert.True(main.IsOpen);
+                    Ui.Pump(() => false, 2500);
+                    Assert.False(sim.Printed("F1 scan"));
+                }
+            }
+            finally
+            {
+                Ui.Stop(main);
+            }
+        }
+
+        [Fact]
         public void EachModeButtonSwitchesTheAdapterAndShowsItsView()
         {
             using (var sim = new Sim())
