@@ -333,14 +333,23 @@ namespace DataLink
                 {
                     if (escInfo!=null)
                     {
+                        // The first channel that reports a device, the one whose versions are listed.
+                        int first = Math.Max(0, Array.FindIndex(escInfo.Controller, c => c != ""));
+                        TbController.Text = escInfo.Controller[first];
+                        TbHardware.Text = escInfo.Hardware[first];
+                        TbFirmware.Text = escInfo.Firmware[first];
                         BtnScan.Enabled = true;
                         CbFirmware.DataSource = escInfo.Versions;
-                        // The newest entry (the last one) is preselected. Update stays disabled
+                        // The newest entry (the last one) is preselected. Update is disabled
                         // when there are no versions.
                         if (escInfo.Versions!=null &&escInfo.Versions.Count>0)
                         {
                             CbFirmware.Text = escInfo.Versions.Last();
                             BtnUpdate.Enabled = true;
+                        }
+                        else
+                        {
+                            BtnUpdate.Enabled = false;
                         }
                     }
                     else

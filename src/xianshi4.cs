@@ -56,7 +56,7 @@ namespace DataLink
         private string max_har;
         private string max_soft;        
         /// <summary>
-        /// The limits in GoUpdate apply: at most 7730 bytes per packet, and FirmwareList.Count &gt;
+        /// The limits in GoUpdate apply: at most 7729 bytes per packet, and FirmwareList.Count &gt;
         /// 5 in BtnScan_Click depends on this size.
         /// </summary>
         private int PacketLength = 1024;
@@ -183,11 +183,13 @@ namespace DataLink
                     if (Controller_group[i]!= max_con)
                     {
                         Display_info("通道" + (i + 1).ToString() + "设备类型不匹配");
+                        is_error[i] = true;
                     }
                     //硬件版本不匹配
                     else if (TbHardware_group[i] != max_har)
                     {
                         Display_info("通道" + (i + 1).ToString() + "硬件类型不匹配");
+                        is_error[i] = true;
                     }
                     else
                     {
@@ -225,6 +227,7 @@ namespace DataLink
                             if (error_times >= 200)
                             {
                                 Display_info("设置通道" + (i + 1).ToString() + "失败");
+                                is_error[i] = true;
                                 error_times = 0;
                                 break;
                             }
@@ -233,8 +236,7 @@ namespace DataLink
                     }
                 }
             }
-            // Only channels that started flashing and then failed are listed. Skipped channels
-            // appear only in the Display_info messages.
+            // Channels that failed, and checked channels that were skipped, are listed.
             string error_msg = "升级失败：";
             for (int i = 0; i <8; i++)
             {
@@ -424,8 +426,8 @@ namespace DataLink
             //升级完成检验
             else if (CurrentPacket == FirmwareList.Count && error_times < 5)
             {
-                // Only an end ack or an error reply leaves this loop. Each run of 500 polls
-                // without one resends GoEnd.
+                // An end ack or an error reply leaves this loop. Each run of 500 polls without
+                // one resends GoEnd, and the fifth such run fails the update.
                 while (true)
                 {
                     GoEnd();
@@ -436,8 +438,8 @@ namespace DataLink
                         received_3 = parent.GetReceived(1);
 
                         times++;
-                        // A null reply goes straight to the next poll without sleeping. The 1 ms
-                        // sleep happens only after a reply that matched nothing.
+                        // Each poll waits 1 ms, so a run of 500 polls lasts about half a second.
+                        System.Threading.Thread.Sleep(1);
                         if (received_3 == null)
                         {
                             continue;
@@ -455,7 +457,6 @@ namespace DataLink
                         }
                         else
                         {
-                            System.Threading.Thread.Sleep(1);
                             Array.Clear(received_3, 0, received_3.Length);
                         }
                     }
@@ -463,6 +464,11 @@ namespace DataLink
                     {
                         times = 0;
                         error_times++;
+                        if (error_times >= 5)
+                        {
+                            Display_info("结束应答接收超时");
+                            return false;
+                        }
                     }
                     else
                     {
@@ -539,7 +545,7 @@ namespace DataLink
                     parent.Hid.Send(UpData, true);
                     // Byte 60 carries the report number in its low 7 bits beside the 0x80 end
                     // marker, so whole_packet must stay below 128. This keeps PacketLength at or
-                    // below 7730 bytes.
+                    // below 7729 bytes.
                     int whole_packet = (arr.Length - 51) / 60;    //剩余数据中大于60位数据包个数
                     int remainder_packet = (arr.Length - 51) % 60;//剩余小于60位数据包个数
                     System.Threading.Thread.Sleep(1);
@@ -550,6 +556,18 @@ namespace DataLink
                         UpData[60] = (byte)i;
 
                         offset_from_data += 60;
+                        parent.Hid.Send(UpData, true);
+                        System.Threading.Thread.Sleep(1);
+                    }
+                    // 59 bytes and the CRC overflow a report, so those bytes go in one more report
+                    // and the CRC follows alone.
+                    if (remainder_packet == 59)
+                    {
+                        Buffer.BlockCopy(arr, offset_from_data, UpData, 0, 59);
+                        UpData[61] = 59;
+                        UpData[60] = (byte)++whole_packet;
+                        offset_from_data += 59;
+                        remainder_packet = 0;
                         parent.Hid.Send(UpData, true);
                         System.Threading.Thread.Sleep(1);
                     }
@@ -660,8 +678,8 @@ namespace DataLink
                 BtnScan.Text = "扫描";
                 // FirmwareList is filled only by DoSplit in BtnStart_Click. So this enables the
                 // button only after an earlier run split firmware into more than five packets,
-                // that is, over 5120 bytes at 1024-byte packets.
-                if (FirmwareList.Count > 5)
+                // that is, over 5120 bytes at 1024-byte packets, and while a version is listed.
+                if (FirmwareList.Count > 5 && CbFirmware.Items.Count > 0)
                 {
                     BtnUpdate.Enabled = true;
                 }
@@ -1145,8 +1163,7 @@ namespace DataLink
                             List<string> firmwareList = parent.GetFirmwareList(Controller_group[con_loca], TbHardware_group[con_loca], TbSoftware_group[con_loca]);
                             log.Debug("FirmwareList    Controller: " + Controller_group[con_loca] + " Hardware: " + TbHardware_group[con_loca] + " Firmware: " + TbSoftware_group[con_loca]);
                             CbFirmware.DataSource = firmwareList;
-                            // With no matching firmware, BtnUpdate keeps whatever state it had
-                            // before.
+                            // With no matching firmware, BtnUpdate stays disabled from clear_mune.
                             if (firmwareList.Count == 0)
                             {
                                 log.Debug("无获取到固件列表");
@@ -1189,8 +1206,9 @@ namespace DataLink
         }
 
         /// <summary>
-        /// Empties the type, hardware, firmware and boot columns and the firmware choice. The
-        /// RUIDBox column, the checkboxes and escInfo are left as they are.
+        /// Empties the type, hardware, firmware and boot columns and the firmware choice, and
+        /// disables update until a choice is listed again. The RUIDBox column, the checkboxes and
+        /// escInfo are left as they are.
         /// </summary>
         public void clear_mune()
         {
@@ -1236,6 +1254,7 @@ namespace DataLink
             UIDBox8.Text = "";
             CbFirmware.DataSource = null;
             CbFirmware.Text = "";
+            BtnUpdate.Enabled = false;
         }
 
         /// <summary>

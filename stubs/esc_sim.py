@@ -246,6 +246,9 @@ class Adapter:
             packet, self.hid_packet = self.hid_packet, b""
             ok = calculate16(packet[:-2]) == packet[-2:]
         self.log("HID F5 cmd %02X, %d bytes%s" % (packet[3], len(packet), "" if ok else ", bad CRC"))
+        if packet[3] == 0x07 and self.args.mute_end:
+            self.log("end left unanswered as told")
+            return
         status = self.on_update(packet, ok)
         answer = bytes([0xF5, status, ~status & 0xFF, packet[3]])
         os.write(self.hid_fd, b"\x00" + answer.ljust(62, b"\x00") + b"\x00")
@@ -307,6 +310,7 @@ def main():
                         help="an ESC on channel N (repeat for more); default: channels 1-3 ESC40A, 4 ESC60A")
     parser.add_argument("--layout", type=int, default=0, choices=[0, 1, 3, 4, 5, 6, 7], help="telemetry layout (byte 2)")
     parser.add_argument("--fail-packet", type=int, default=-1, metavar="K", help="answer firmware packet K with an error")
+    parser.add_argument("--mute-end", action="store_true", help="leave the HID firmware end command unanswered")
     args = parser.parse_args()
     if not args.channel:
         args.channel = ["1=ESC40A,H10,V100,B10,3A0F0001", "2=ESC40A,H10,V100,B10,3A0F0002",

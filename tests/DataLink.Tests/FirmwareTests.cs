@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -74,7 +75,8 @@ namespace DataLink.Tests
                     Assert.Contains("通道2从V100升级到V101升级成功", Log(main));
                     Assert.Contains("通道3硬件类型不匹配", Log(main));
                     Assert.Contains("通道4设备类型不匹配", Log(main));
-                    Assert.Contains("温馨提示:所有通道升级成功", Ui.Messages);
+                    // The skipped channels are named as not upgraded.
+                    Assert.Contains("温馨提示:升级失败：通道3、通道4、;", Ui.Messages);
                     Assert.True(sim.Printed("channel 2 image finished: 6048 bytes"));
                     Assert.False(sim.Printed("erase channel 3"));
                 }
@@ -98,6 +100,7 @@ namespace DataLink.Tests
                     Ui.Click(page, "扫描");
                     Assert.True(Ui.Pump(() => boxes[3].Checked && Ui.All(page).OfType<Button>().Single(b => b.Text == "更新").Enabled));
                     Ui.Click(page, "停止");
+                    Assert.Equal(new[] { "ESC40A", "H10", "V100" }, new[] { "TbController", "TbHardware", "TbFirmware" }.Select(b => ((TextBox)Ui.Member(page, b)).Text));
                     boxes[2].Checked = false;
                     boxes[3].Checked = false;
                     Ui.Click(page, "更新");
@@ -224,6 +227,38 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void InfoThatListsNoFirmwareDisablesUpdate()
+        {
+            var main = Ui.Start();
+            try
+            {
+                Ui.Click(main, "固件升级");
+                var view = FastView(main);
+                var update = Ui.All(view).OfType<Button>().Single(b => b.Text == "更新");
+                Scanned(view, new[] { "ESC40A" }, new[] { "H10" });
+                Assert.True(update.Enabled);
+                Assert.True(view.Get_updata("V101"));
+                Ui.Member(view, "DoSplit");
+                Scanned(view, new[] { "ESC99" }, new[] { "H10" });
+                Assert.False(update.Enabled);
+                // Stopping a scan after an update run enables update only with a version listed.
+                view.GetType().GetField("isScan", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(view, false);
+                Ui.Member(view, "BtnScan_Click", null, EventArgs.Empty);
+                Assert.False(update.Enabled);
+                Ui.Click(main, "电调升级");
+                var page = main.frmFirmwareB;
+                page.OnInfoChange(null, new InfoChangeEvent() { Info = new EscInfo() { Versions = new List<string> { "V101" } } });
+                Assert.True(Ui.All(page).OfType<Button>().Single(b => b.Text == "更新").Enabled);
+                page.OnInfoChange(null, new InfoChangeEvent() { Info = new EscInfo() });
+                Assert.False(Ui.All(page).OfType<Button>().Single(b => b.Text == "更新").Enabled);
+            }
+            finally
+            {
+                Ui.Stop(main);
+            }
+        }
+
+        [Fact]
         public void FirmwareIsSplitIntoWholePacketsAndARemainder()
         {
             var main = Ui.Start();
@@ -249,8 +284,9 @@ namespace DataLink.Tests
                 {
                     Assert.True(Ui.Pump(() => main.Hid.IsOpen));
                     var view = (xianshi4)Ui.Member(main.frmFirmware1, "m_xianshi4");
-                    // Bodies that fit the first report, fill it, end on a whole report, and end on a part.
-                    var bodies = new[] { 30, 51, 111, 120 };
+                    // Bodies that fit the first report, fill it, end on a whole report, end on a part,
+                    // and end on a part that leaves no room for the CRC.
+                    var bodies = new[] { 30, 51, 111, 120, 170 };
                     var list = (List<byte[]>)Ui.Member(view, "FirmwareList");
                     list.AddRange(bodies.Select(n => Enumerable.Range(0, n).Select(i => (byte)(i + n)).ToArray()));
                     for (int k = 0; k < bodies.Length; k++)
@@ -344,6 +380,7 @@ namespace DataLink.Tests
         [Theory]
         [InlineData("--fail-packet 2", "/tmp/datalink-test-hid", "第3包数据传输错误")]
         [InlineData("", "/tmp/datalink-test-elsewhere", "擦除应答接收超时")]
+        [InlineData("--mute-end", "/tmp/datalink-test-hid", "结束应答接收超时")]
         public void AnErrorAnswerOrNoAnswerFailsTheChannelAndTheSummaryNamesIt(string args, string hidLink, string reason)
         {
             using (var sim = new Sim(args, hidLink: hidLink))
