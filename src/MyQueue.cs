@@ -63,17 +63,26 @@ namespace DataLink
 
         public void ClearByteBuf()
         {
-            mByteBuf.Clear();
+            using (_Lock.Write())
+            {
+                mByteBuf.Clear();
+            }
         }
 
         public void ClearLoadBuf()
         {
-            mLoadBuf.Clear();
+            using (_Lock.Write())
+            {
+                mLoadBuf.Clear();
+            }
         }
 
         public void ClearBytesBuf()
         {
-            mBytesBuf.Clear();
+            using (_Lock.Write())
+            {
+                mBytesBuf.Clear();
+            }
         }
         /// <summary>
         /// Largest buffer length seen so far, logged when it grows; shared by DequeueByte and
@@ -108,9 +117,10 @@ namespace DataLink
                             switch (mByteBuf[0])
                             {
                                 case 0x01:
-                                    // Same length rule as the 0x01 case in GetLenByByte: byte 4
-                                    // plus 7, e.g. byte 4 = 10 drops 17 bytes.
-                                    int len = mByteBuf[4] + 7;
+                                    // Same length rules as the 0x01 case in GetLenByByte: byte 4
+                                    // plus 7 after 00 00, e.g. byte 4 = 10 drops 17 bytes, else
+                                    // byte 2 plus 5.
+                                    int len = mByteBuf[2] == 0x00 && mByteBuf[3] == 0x00 ? mByteBuf[4] + 7 : mByteBuf[2] + 5;
                                     mByteBuf.RemoveRange(0, len);
                                     break;
                                 case 0xA0:
@@ -130,6 +140,10 @@ namespace DataLink
                                     break;
                                 case 0xF1:
                                     mByteBuf.RemoveRange(0, 80);
+                                    break;
+                                case 0xF5:
+                                    // Firmware frames run to thousands of bytes and are awaited
+                                    // whole, so none is cut.
                                     break;
                                 default:
                                     // Unknown start bytes drop 160 bytes, the size of the longest
@@ -432,10 +446,10 @@ namespace DataLink
                             {
                                 // While loading, a 0x9B with no recognised second byte and fewer
                                 // than 160 bytes buffered is treated as stale, and the whole
-                                // buffer is cleared.
+                                // buffer is cleared. A recognised frame still arriving is awaited.
                                 if (IsLoad)
                                 {
-                                    if (mByteBuf.Count < 160)
+                                    if (mByteBuf.Count < 160 && mByteBuf.Count > 1 && Array.IndexOf(new byte[] { 0x1E, 0x53, 0x9E, 0x16 }, mByteBuf[1]) < 0)
                                         mByteBuf.Clear();
                                 }
                                 else
@@ -524,6 +538,8 @@ namespace DataLink
                                         {
                                             return arrMd9.Length;
                                         }
+                                        //需要删除数据，否者会进入死循环
+                                        mByteBuf.RemoveRange(0, 1);
                                         return 0;
                                     }
                                     else
@@ -646,9 +662,10 @@ namespace DataLink
                             }                          
                             else
                             {
+                                // As in GetLenByByte, a recognised frame still arriving is awaited.
                                 if (IsLoad)
                                 {
-                                    if (mLoadBuf.Count < 160)
+                                    if (mLoadBuf.Count < 160 && mLoadBuf.Count > 1 && Array.IndexOf(new byte[] { 0x1E, 0x53, 0x9E, 0x16 }, mLoadBuf[1]) < 0)
                                         mLoadBuf.Clear();
                                 }
                                 else

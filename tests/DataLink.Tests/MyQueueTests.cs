@@ -91,6 +91,38 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void AnAnswerWithABadChecksumIsDroppedAndTheNextFrameTaken()
+        {
+            var bad = new byte[] { 0xF5, 0x81, 0x7E, 0x09, 0x06, 0x00, 0x00 };
+            Assert.Equal(F1(2, 1), Assert.Single(Frames(bad, F1(2, 1))));
+        }
+
+        [Fact]
+        public void WhileLoadingAFrameThatArrivesInPartsIsAwaited()
+        {
+            var head = Head(30, 0x9B, 0x1E, 7);
+            var frame = With(head, CRC.CountCRC8(head));
+            Queue.IsLoad = true;
+            try
+            {
+                Queue.ClearByteBuf();
+                Queue.ClearLoadBuf();
+                Queue.EnqueueByte(frame.Take(10).ToArray());
+                Queue.EnqueueLoad(frame.Take(10).ToArray());
+                Assert.False(Queue.FindByByte());
+                Assert.False(Queue.FindByLoad());
+                Queue.EnqueueByte(frame.Skip(10).ToArray());
+                Queue.EnqueueLoad(frame.Skip(10).ToArray());
+                Assert.True(Queue.FindByByte());
+                Assert.True(Queue.FindByLoad());
+            }
+            finally
+            {
+                Queue.IsLoad = false;
+            }
+        }
+
+        [Fact]
         public void TwoCommandEchoesBufferedTogetherComeAsOneUnit()
         {
             var frames = Frames(F1(1, 2).Concat(F1(2, 2)).ToArray());
@@ -124,6 +156,12 @@ namespace DataLink.Tests
             Assert.True(Queue.FindByByte());
             Queue.DequeueByte(new byte[16], 0, Queue.GetLenByByte());
             Assert.Equal(400 - 160, Queue.ByteCount());
+            // A firmware frame still arriving is left whole.
+            Queue.ClearByteBuf();
+            Queue.EnqueueByte(F1(1, 1).Concat(Head(400, 0xF5, 0x81, 0x7E, 0x06)).ToArray());
+            Assert.True(Queue.FindByByte());
+            Queue.DequeueByte(new byte[16], 0, Queue.GetLenByByte());
+            Assert.Equal(400, Queue.ByteCount());
         }
 
         [Fact]
