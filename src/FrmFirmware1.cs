@@ -647,7 +647,8 @@ namespace DataLink
             if (e.Button == MouseButtons.Right)
             {
                 // The menu is rebuilt on every right-button release, with a single item that
-                // clears the log.
+                // clears the log; the one it replaces is disposed.
+                richTextBox1.ContextMenu?.Dispose();
                 System.Windows.Forms.ContextMenu a = new System.Windows.Forms.ContextMenu();
                 System.Windows.Forms.MenuItem m = new System.Windows.Forms.MenuItem("清空");
                 m.Click += form_clear;

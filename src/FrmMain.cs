@@ -634,7 +634,7 @@ namespace DataLink
             }
         }
 
-        /// <summary>The outcome of a connection TbConnect made: open enables reading on the parameter page.</summary>
+        /// <summary>The outcome of a connection TbConnect made: open enables reading on the parameter page, closed disables it.</summary>
         private void OwnConnectedChange(object sender, EventArgs e)
         {
             var result = (ConnectedChangeEvent)e;
@@ -648,6 +648,7 @@ namespace DataLink
                 return;
             }
             ownConnect = false;
+            frmUartSettings.OnInfoChange(this, new InfoChangeEvent());
             frmSerial.IsOpen = false;
             frmSerial.OnOffText = "打开";
             frmSerial.CbBaudsEnabled = true;

@@ -96,9 +96,8 @@ namespace DataLink
         {
             mySerialA.BaudIndex = 0;
             mySerialB.BaudIndex = 0;
-            // GetPortNames order decides the result: SkipWhile drops COM1 and COM2 only while they
-            // lead the list, and keeps every entry after the first other name.
-            PortNames = SerialPort.GetPortNames().SkipWhile(val => val.Equals("COM1") || val.Equals("COM2")).ToArray();
+            // COM1 and COM2 are left out wherever GetPortNames lists them.
+            PortNames = SerialPort.GetPortNames().Where(val => !(val.Equals("COM1") || val.Equals("COM2"))).ToArray();
             if (PortNames != null && PortNames.Length > 0)
             {
                 mySerialA.Ports = PortNames;
@@ -162,7 +161,7 @@ namespace DataLink
                     break;
                 case "FrmCanData":
                     textBox1.Visible = true;
-                    mySerialA.BaudIndex = 1;
+                    mySerialB.BaudIndex = 1;
                     LeftTopPanel.Controls.Add(mySerialB);
                     break;
             }
@@ -249,7 +248,7 @@ namespace DataLink
         {
             Log.Debug("FrmSerial Visible");
 
-            PortNames = SerialPort.GetPortNames().SkipWhile(val => val.Equals("COM1") || val.Equals("COM2")).ToArray();
+            PortNames = SerialPort.GetPortNames().Where(val => !(val.Equals("COM1") || val.Equals("COM2"))).ToArray();
 
             // A removal while a port is open only tears down the connection when the current port
             // has left the refreshed list. Removing some other device leaves the session alone.

@@ -139,7 +139,6 @@ namespace DataLink
                     {
                         InfoChangeEvent re = e as InfoChangeEvent;
                         isConnected = (re != null) && re.Info != null;
-                        isConnected = true;
                         if (isConnected)
                         {
                             BtnRead.Enabled = true;
