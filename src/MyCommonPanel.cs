@@ -60,7 +60,7 @@ namespace DataLink
             _GroupBoxCount = 0;
             _Names = new string[0];
             groupBoxes.Clear();
-            foreach (Control ctrl in this.Controls)
+            foreach (Control ctrl in this.Controls.Cast<Control>().ToArray())
             {
                 ctrl.Dispose();
             }
@@ -73,14 +73,14 @@ namespace DataLink
         private void InitializePanel()
         {
             groupBoxes.Clear();
-            foreach (Control ctrl in this.Controls)
+            foreach (Control ctrl in this.Controls.Cast<Control>().ToArray())
             {
                 ctrl.Dispose();
             }
             this.Controls.Clear();
-            if (_GroupBoxCount > 0 && _Names != null && _Names.Length > 0)
+            if (_GroupBoxCount > 0 && _Names != null && _Names.Length >= _GroupBoxCount)
             {
-                // Names needs at least GroupBoxCount entries; extra names are ignored.
+                // Groups are built once Names has GroupBoxCount entries; extra names are ignored.
                 for (int i = 0; i < _GroupBoxCount; ++i)
                 {
                     TitleFlowLayoutPanel tFlowLayoutPanel = new TitleFlowLayoutPanel
@@ -117,7 +117,7 @@ namespace DataLink
         public void AddControlToGroupBox(Control control, string groupName)
         {
             // An unknown group name creates a new group with a spacer on the fly.
-            if (groupBoxes.TryGetValue(groupName, out var groupPanel))
+            if (groupBoxes.TryGetValue(groupName ?? "", out var groupPanel))
             {
                 groupPanel.AddChildControl(control);  // 直接添加到对应的分组中
             }

@@ -87,6 +87,8 @@ namespace DataLink
             float height = this.Size.Height;
             e.Graphics.DrawRectangle(pen, 0, 0, width, height);
             e.Graphics.FillRectangle(brush, 0, 0, width, height);
+            pen.Dispose();
+            brush.Dispose();
         }
 
         protected override CreateParams CreateParams

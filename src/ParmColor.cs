@@ -48,7 +48,8 @@ namespace DataLink
         [Category("自定义属性"), Description("修改此值，可修改三种颜色的值")]
         public List<bool> Values
         {
-            get { return _values; }
+            // Read from the checkboxes, so it follows clicks and ItemValue.
+            get { return new List<bool> { CbRed.Checked, CbGreen.Checked, CbBlue.Checked }; }
             set
             {
                 // Needs at least three entries, read in order red, green, blue. A shorter list
@@ -210,8 +211,10 @@ namespace DataLink
             {
                 if (!string.IsNullOrEmpty(Memo))
                 {
-                    TipsForm frm = new TipsForm(ExtensionClass.GetForm(this), Memo);
-                    frm.ShowDialog(ExtensionClass.GetForm(this));
+                    using (TipsForm frm = new TipsForm(ExtensionClass.GetForm(this), Memo))
+                    {
+                        frm.ShowDialog(ExtensionClass.GetForm(this));
+                    }
                 }
             }
             catch (Exception ex)

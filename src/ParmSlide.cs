@@ -44,11 +44,7 @@ namespace DataLink {
                 } else if (this._Value > this._MaxValue) {
                     this._Value = this._MaxValue;
                 }
-                // When MaxValue is zero or below, the value is stored and clamped, but the text
-                // box, track bar and highlight are not refreshed.
-                if (this._MaxValue > 0) {
-                    this.UpdateValue();
-                }
+                this.UpdateValue();
             }
         }
 
@@ -171,12 +167,9 @@ namespace DataLink {
             this.TrackValue.MinValue = (float)this._MinValue;
 
             this.NudValue.Maximum = (double)this._MaxValue;
-            // Any change to range, step or decimal places resets both controls to MinValue and
-            // leaves _Value as it is, so set Value after these properties or the display and the
-            // stored value disagree.
-            this.NudValue.DoubleValue = (double)this._MinValue;
-            this.TrackValue.Value = (float)this._MinValue;
             this.TrackValue.MaxValue = (float)this._MaxValue;
+            // The value is kept inside the new range and shown again in both controls.
+            this.Value = this._Value;
         }
         private void UpdateValue() {
 
@@ -188,8 +181,9 @@ namespace DataLink {
         private void ItemInfo_Click(object sender, EventArgs e) {
             try {
                 if (!string.IsNullOrEmpty(this.Memo)) {
-                    var form = new TipsForm(this.GetForm(), this.Memo);
-                    form.ShowDialog(this.GetForm());
+                    using (var form = new TipsForm(this.GetForm(), this.Memo)) {
+                        form.ShowDialog(this.GetForm());
+                    }
                 }
             } catch (Exception ex) {
                 Log.Error(ex.Message);

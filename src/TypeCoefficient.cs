@@ -141,7 +141,7 @@ namespace DataLink
         {
             get { return _RealValue; }
             // This only sets the text. The next change of either input replaces it with the
-            // product, and the handlers do not update _RealValue.
+            // product.
             set
             {
                 _RealValue = value;
@@ -150,14 +150,16 @@ namespace DataLink
         }
 
         /// <summary>
-        /// Both handlers compute the same product, so the text follows whichever input changed. For
-        /// example, 250 × 0.1 shows "25.0", because decimal keeps the multiplier's scale.
+        /// Both handlers keep the changed input and compute the same product, so ItemValue,
+        /// Coefficient, RealValue and the text follow whichever input changed. For example, 250 ×
+        /// 0.1 shows "25.0", because decimal keeps the multiplier's scale.
         /// </summary>
         private void NudValue_ValueChanged(object sender, EventArgs e)
         {
             if (NudValue != null && NudCoef != null && TbRealValue != null)
             {
-                TbRealValue.Text = Convert.ToString(NudValue.Value * NudCoef.Value);
+                _ItemValue = NudValue.Value;
+                RealValue = NudValue.Value * NudCoef.Value;
             }
         }
 
@@ -165,7 +167,8 @@ namespace DataLink
         {
             if (NudValue != null && NudCoef != null && TbRealValue != null)
             {
-                TbRealValue.Text = Convert.ToString(NudValue.Value * NudCoef.Value);
+                _Coefficient = NudCoef.Value;
+                RealValue = NudValue.Value * NudCoef.Value;
             }
         }
 

@@ -18,17 +18,20 @@ namespace DataLink
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.LbName = new System.Windows.Forms.Label();
             this.NudValue = new System.Windows.Forms.NumericUpDown();
+            this.BtnWrite = new System.Windows.Forms.Button();
             this.tableLayoutPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.NudValue)).BeginInit();
             this.SuspendLayout();
             // 
             // tableLayoutPanel1
             // 
-            this.tableLayoutPanel1.ColumnCount = 2;
+            this.tableLayoutPanel1.ColumnCount = 3;
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 50F));
             this.tableLayoutPanel1.Controls.Add(this.LbName, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.NudValue, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.BtnWrite, 2, 0);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -63,6 +66,16 @@ namespace DataLink
             this.NudValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.NudValue.Value = new decimal(new int[] { 1, 0, 0, 0 });
             // 
+            // BtnWrite
+            // 
+            this.BtnWrite.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.BtnWrite.Margin = new System.Windows.Forms.Padding(1);
+            this.BtnWrite.Name = "BtnWrite";
+            this.BtnWrite.TabIndex = 2;
+            this.BtnWrite.Text = "写";
+            this.BtnWrite.UseVisualStyleBackColor = true;
+            this.BtnWrite.Click += new System.EventHandler(this.BtnWrite_Click);
+            // 
             // TypeNumber
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
@@ -78,5 +91,6 @@ namespace DataLink
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.Label LbName;
         private System.Windows.Forms.NumericUpDown NudValue;
+        private System.Windows.Forms.Button BtnWrite;
     }
 }

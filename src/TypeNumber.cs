@@ -45,7 +45,8 @@ namespace DataLink
         [System.ComponentModel.Category("自定义属性")]
         public decimal ItemValue
         {
-            get { return _ItemValue; }
+            // The box's value, so an edit there is read back.
+            get { return this.NudValue.Value; }
             set
             {
                 _ItemValue = value;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DataLink
@@ -53,7 +54,7 @@ namespace DataLink
                 _texts = value;
                 // The old buttons are disposed and removed before the new set is built. The list
                 // must not be null, because Count is read below.
-                foreach (Control cont in this.SPanel.Controls)
+                foreach (Control cont in this.SPanel.Controls.Cast<Control>().ToArray())
                 {
                     cont.Dispose();
                 }

@@ -58,6 +58,10 @@ namespace DataLink.Tests
             box.Text = "20";
             Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal(10, slide.Value);
+            // A range set after the value still shows the value.
+            slide.Value = 4;
+            slide.DecimalPlaces = 2;
+            Assert.Equal(new object[] { 4m, 4f, "4.00" }, new object[] { slide.Value, track.Value, box.Text });
             Assert.Equal("油门(%)", Ui.All(slide).OfType<Label>().First().Text);
         }
 
@@ -97,6 +101,15 @@ namespace DataLink.Tests
             var number = new TypeNumber() { MaxValue = 200, ItemValue = 150 };
             number.MinValue = 10;
             Assert.Equal(10, ((NumericUpDown)Ui.Member(number, "NudValue")).Value);
+            // Edits in the boxes are what the properties and the write button hand on.
+            ((NumericUpDown)Ui.Member(coef, "NudValue")).Value = 300;
+            ((NumericUpDown)Ui.Member(coef, "NudCoef")).Value = 0.2m;
+            Assert.Equal(new object[] { 300m, 0.2m, 60m }, new object[] { coef.ItemValue, coef.Coefficient, coef.RealValue });
+            decimal written = 0;
+            number.This_Writed += (sender, e) => written = ((TypeNumber)sender).ItemValue;
+            ((NumericUpDown)Ui.Member(number, "NudValue")).Value = 42;
+            Raise(Ui.All(number).OfType<Button>().Single(b => b.Text == "写"), "OnClick", EventArgs.Empty);
+            Assert.Equal(42, written);
         }
 
         [Fact]
@@ -115,6 +128,15 @@ namespace DataLink.Tests
             Assert.Null(panel.GetChildControl(9));
             panel.SetChildHeight(33);
             Assert.Equal(new[] { 33, 33 }, panel.GetAllChildControls().Select(c => c.Height));
+            // A rebuild, with the count set before the longer names, and Initialize dispose every child.
+            var before = panel.Controls.Cast<Control>().ToArray();
+            panel.GroupBoxCount = 3;
+            panel.Names = new[] { "A", "B", "C" };
+            Assert.Equal(5, panel.Controls.Count);
+            var groups = panel.Controls.Cast<Control>().ToArray();
+            panel.Initialize();
+            Assert.Empty(panel.Controls);
+            Assert.All(before.Concat(groups), c => Assert.True(c.IsDisposed));
         }
 
         [Theory]
