@@ -30,7 +30,8 @@ namespace DataLink
             ArrayList result = new ArrayList();
             try
             {
-                FileStream fsRead = new FileStream(outputFile, FileMode.Open, FileAccess.Read);
+                // Closed when the try block is left, whether or not the workbook parses.
+                using FileStream fsRead = new FileStream(outputFile, FileMode.Open, FileAccess.Read);
                 // HSSFWorkbook reads only the binary .xls format, so an .xlsx file fails here and
                 // the list comes back empty.
                 HSSFWorkbook fsbook = new HSSFWorkbook(fsRead);
@@ -84,9 +85,9 @@ namespace DataLink
                         for (int n = 0; n < isheet.NumMergedRegions; n++)
                         {
                             var dtTable = new DataTable();
-                            // Tables are named by region index, e.g. regions 0 and 1 give tables
-                            // "0" and "1".
-                            string tableName = n.ToString();
+                            // Tables are named by sheet and region index, e.g. regions 0 and 1 of
+                            // sheet "A" give tables "A_0" and "A_1".
+                            string tableName = isheet.SheetName + "_" + n.ToString();
                             // The column bounds are inclusive: a region over columns 1..3 gives a
                             // three-column table.
                             dtTable = ImportDt(isheet, 1, true, tableName, isheet.GetMergedRegion(n).FirstColumn, isheet.GetMergedRegion(n).LastColumn);
@@ -195,9 +196,9 @@ namespace DataLink
 
                 // LastRowNum is the zero-based index of the last row, so the loop below uses <=.
                 int rowCount = sheet.LastRowNum;
-                // Rows are read only when the last row index is above 1, so a header plus one data
-                // row gives an empty table.
-                if (rowCount > 1)
+                // Rows are read when any lies below the header, so a header plus one data row
+                // gives one row.
+                if (rowCount > HeaderRowIndex)
                 {
                     for (int i = (HeaderRowIndex + 1); i <= rowCount; i++)
                     {
@@ -218,9 +219,9 @@ namespace DataLink
                             }
 
                             DataRow dataRow = dtTable.NewRow();
-                            // Values are stored by sheet column index j. That matches the table
-                            // columns only when the header row starts at column A. Cells at or
-                            // past cellCount are ignored.
+                            // Sheet column j is table column j less the header row's first
+                            // column, so a table may start past column A. Cells at or past
+                            // cellCount are ignored.
                             for (int j = row.FirstCellNum; j < cellCount; ++j)
                             {
                                 try
@@ -232,11 +233,11 @@ namespace DataLink
                                         // value on each row.
                                         if (IsMergedRegion(sheet, i, j))
                                         {
-                                            dataRow[j] = GetMergedRegionValue(sheet, i, j);
+                                            dataRow[j - headerRow.FirstCellNum] = GetMergedRegionValue(sheet, i, j);
                                         }
                                         else
                                         {
-                                            dataRow[j] = GetCellValue(row.GetCell(j));
+                                            dataRow[j - headerRow.FirstCellNum] = GetCellValue(row.GetCell(j));
                                         }
                                     }
                                 }
@@ -351,7 +352,7 @@ namespace DataLink
                 }
 
                 int rowCount = sheet.LastRowNum;
-                if (rowCount > 1)
+                if (rowCount > HeaderRowIndex)
                 {
                     // When called from ImportExceltoDs, the header row is 1, so data starts at row
                     // 2.

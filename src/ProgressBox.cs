@@ -6,6 +6,7 @@ namespace DataLink
 {
     public partial class ProgressBox : Form
     {
+        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("MyLogger");
         /// <summary>
         /// Only one box is tracked. Each new instance replaces win and both static handlers, and
         /// the static update methods act on the latest instance.
@@ -25,6 +26,8 @@ namespace DataLink
         }
 
         private Action _Callback;
+        /// <summary>True once the callback has run to its end without throwing.</summary>
+        private bool _Completed;
 
         public ProgressBox(System.Action callback)
         {
@@ -53,6 +56,16 @@ namespace DataLink
         /// <param name="ar"></param>
         private void OnComplate(IAsyncResult ar)
         {
+            // EndInvoke rethrows what the callback threw; it is logged, and Show returns false.
+            try
+            {
+                _Callback.EndInvoke(ar);
+                _Completed = true;
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex.Message);
+            }
             // This runs on the worker thread, so Close is marshalled to the UI thread.
             this.Invoke(new Action(() =>
             {
@@ -73,7 +86,7 @@ namespace DataLink
             //如果它们不相同则返回true  
             if (this.InvokeRequired)
             {
-                this.Invoke(new Dele_Increase(Increase), new object[] { nValue, nInfo });
+                return (bool)this.Invoke(new Dele_Increase(Increase), new object[] { nValue, nInfo });
             }
             else
             {
@@ -105,12 +118,12 @@ namespace DataLink
             this.progressBar.Maximum = max;
         }
         /// <summary>
-        /// 对外，打开窗体
+        /// 对外，打开窗体. False when the callback threw.
         /// </summary>
-        public static void Show(Form form, Action callback, string msg = "正在准备更新...")
+        public static bool Show(Form form, Action callback, string msg = "正在准备更新...")
         {
             // ShowDialog runs on the owner's UI thread and blocks there until the callback ends
-            // and the box closes, so Show returns only then.
+            // and the box closes, so Show returns only then. The closed box is disposed.
             form.Invoke(new Action(() =>
             {
                 ProgressBox.win = new ProgressBox(callback)
@@ -120,8 +133,12 @@ namespace DataLink
                     StartPosition = FormStartPosition.CenterParent,
                     Msg = msg
                 };
-                ProgressBox.win.ShowDialog(form);
+                using (ProgressBox.win)
+                {
+                    ProgressBox.win.ShowDialog(form);
+                }
             }));
+            return ProgressBox.win._Completed;
         }
 
         private delegate void Dele_UpdateMax(int max);

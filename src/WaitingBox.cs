@@ -35,7 +35,7 @@ namespace DataLink
             this._MaxWaitTime = max * 1000;
 
             // Ten steps 50 ms apart, each changing Opacity by 0.1, give a fade of about 500 ms.
-            this._Timer = new Timer() { Interval = _EffectTime / _EffectCount };
+            this._Timer = new Timer(this.components) { Interval = _EffectTime / _EffectCount };
             this._Timer.Tick += _Timer_Tick;
 
             // The box starts fully transparent; Shown fades it in, or shows it at once when

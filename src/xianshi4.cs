@@ -276,8 +276,9 @@ namespace DataLink
             int error_times = 0;
             bool is_error = false;
             // The delegate sets is_error and error_times, and the checks after Show read them.
-            // Those checks rely on Show running the delegate to completion before it returns.
-            ProgressBox.Show(parent, () =>
+            // Those checks rely on Show running the delegate to completion before it returns;
+            // Show returns false when the delegate threw.
+            bool finished = ProgressBox.Show(parent, () =>
              {
                  while (true)
                  {
@@ -419,7 +420,7 @@ namespace DataLink
                      }
                  }
              }, "正在准备更新...");
-            if (is_error || error_times >= 5)
+            if (!finished || is_error || error_times >= 5)
             {
                 return false;
             }

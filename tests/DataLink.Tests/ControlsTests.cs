@@ -162,6 +162,17 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void TheProgressBoxTellsItsCallerWhetherTheWorkRanToItsEnd()
+        {
+            using (var owner = new Form())
+            {
+                owner.Show();
+                Assert.True(ProgressBox.Show(owner, () => ProgressBox.UpdateProgress(1, "进度")));
+                Assert.False(ProgressBox.Show(owner, () => throw new InvalidOperationException("断开")));
+            }
+        }
+
+        [Fact]
         public void AnUnmergedSheetIsOneTableAndAMergedOneATablePerRegion()
         {
             var workbook = new HSSFWorkbook();
@@ -179,7 +190,7 @@ namespace DataLink.Tests
                 }
             }
             var merged = workbook.CreateSheet("merged");
-            string[][] cells = { new[] { "标题", "", "其他", "" }, new[] { "名称", "值", "名称", "值" }, new[] { "a", "1", "b", "2" }, new[] { "", "3", "c", "4" } };
+            string[][] cells = { new[] { "标题", "", "其他", "" }, new[] { "名称", "值", "名称", "名称" }, new[] { "a", "1", "b", "2" }, new[] { "", "3", "c", "4" } };
             for (int r = 0; r < cells.Length; r++)
             {
                 var row = merged.CreateRow(r);
@@ -191,11 +202,18 @@ namespace DataLink.Tests
             merged.AddMergedRegion(new CellRangeAddress(0, 0, 0, 1));
             merged.AddMergedRegion(new CellRangeAddress(0, 0, 2, 3));
             merged.AddMergedRegion(new CellRangeAddress(2, 3, 0, 0));
+            workbook.CloneSheet(1);
+            // A table that starts in column B, with one data row.
+            var offset = workbook.CreateSheet("offset");
+            offset.CreateRow(0).CreateCell(1).SetCellValue("名称");
+            offset.GetRow(0).CreateCell(2).SetCellValue("值");
+            offset.CreateRow(1).CreateCell(1).SetCellValue("a");
+            offset.GetRow(1).CreateCell(2).SetCellValue("1");
             var stream = new MemoryStream();
             workbook.Write(stream);
 
             DataTableCollection tables = NPOIHelper.ImportExceltoDs(new MemoryStream(stream.ToArray())).Tables;
-            Assert.Equal(new[] { "plain", "0", "1", "2" }, tables.Cast<DataTable>().Select(t => t.TableName));
+            Assert.Equal(new[] { "plain", "merged_0", "merged_1", "merged_2", "merged (2)_0", "merged (2)_1", "merged (2)_2", "offset" }, tables.Cast<DataTable>().Select(t => t.TableName));
             // A blank header is named by its column, a repeated one as such; a row without its
             // first value is dropped.
             Assert.Equal(new[] { "名称", "1", "重复列名2" }, tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
@@ -204,6 +222,8 @@ namespace DataLink.Tests
             Assert.Equal(new[] { "名称", "值" }, tables[1].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] { "a", "a" }, tables[1].Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(new[] { "b", "c" }, tables[2].Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(new[] { "名称", "重复列名3" }, tables[2].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "a", "1" }, Assert.Single(tables["offset"].Rows.Cast<DataRow>()).ItemArray);
         }
     }
 }
