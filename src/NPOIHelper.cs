@@ -219,9 +219,9 @@ namespace DataLink
                             }
 
                             DataRow dataRow = dtTable.NewRow();
-                            // Sheet column j is table column j less the header row's first
-                            // column, so a table may start past column A. Cells at or past
-                            // cellCount are ignored.
+                            // Sheet column j goes to table column j - headerRow.FirstCellNum, so a
+                            // table may start past column A. Cells at or past cellCount are
+                            // ignored.
                             for (int j = row.FirstCellNum; j < cellCount; ++j)
                             {
                                 try

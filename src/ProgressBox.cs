@@ -118,12 +118,13 @@ namespace DataLink
             this.progressBar.Maximum = max;
         }
         /// <summary>
-        /// 对外，打开窗体. False when the callback threw.
+        /// 对外，打开窗体
         /// </summary>
         public static bool Show(Form form, Action callback, string msg = "正在准备更新...")
         {
             // ShowDialog runs on the owner's UI thread and blocks there until the callback ends
-            // and the box closes, so Show returns only then. The closed box is disposed.
+            // and the box closes, so Show returns only then. The closed box is disposed, and the
+            // result is false when the callback threw.
             form.Invoke(new Action(() =>
             {
                 ProgressBox.win = new ProgressBox(callback)
