@@ -94,13 +94,13 @@ namespace DataLink
                                     FlowPanel.Controls.Add(rb1);
                                     break;
                                 default:
-                                    TypeColor txt = new TypeColor()
+                                    TypeColor colorEditor = new TypeColor()
                                     {
                                         Address = cfg.Parameter[i].Address,
                                         Bytes = cfg.Parameter[i].Bytes,
                                         Values = cfg.Parameter[i].Values,
                                     };
-                                    FlowPanel.Controls.Add(txt);
+                                    FlowPanel.Controls.Add(colorEditor);
                                     break;
                             }
                         }
@@ -170,9 +170,7 @@ namespace DataLink
                     else
                     {
                         ParameterChangeEvent re = e as ParameterChangeEvent;
-                        var single = re?.SingleBool;
-
-                        if ((re?.Bytes != null) && (bool)single)
+                        if (re?.Bytes != null && re.SingleBool)
                         {
                             Log.Debug("SingleBool:" + Converter.ToHexString(re.Bytes, false));
 
@@ -200,7 +198,7 @@ namespace DataLink
                                         // A partial reply patches registers in place at start
                                         // register * 2. It needs DefaultBuf to exist already from
                                         // an earlier full reply.
-                                        Buffer.BlockCopy(re.Bytes, 5, DefaultBuf, Convert.ToInt32(re.Bytes[3]) * 2, Convert.ToInt32(re.Bytes[4]));
+                                        Buffer.BlockCopy(re.Bytes, 5, DefaultBuf, re.Bytes[3] * 2, re.Bytes[4]);
                                     }
                                 }
                                 else
@@ -226,11 +224,11 @@ namespace DataLink
                                 {
                                     if (FlowPanel.Controls[i].GetType() == typeof(TypeColor))
                                     {
-                                        TypeColor dgp = FlowPanel.Controls[i] as TypeColor;
+                                        TypeColor colorEditor = FlowPanel.Controls[i] as TypeColor;
 
                                         byte[] temp = new byte[2];
-                                        Buffer.BlockCopy(DefaultBuf, Convert.ToInt32(dgp.Address) * 2, temp, 0, 2);
-                                        dgp.RealValue = temp;
+                                        Buffer.BlockCopy(DefaultBuf, colorEditor.Address * 2, temp, 0, 2);
+                                        colorEditor.RealValue = temp;
                                     }
                                     else if (FlowPanel.Controls[i].GetType() == typeof(TypeRadio))
                                     {
@@ -238,11 +236,10 @@ namespace DataLink
 
                                         // A 4-byte value spans two registers, as Write puts it.
                                         byte[] temp = new byte[rb.Bytes == 4 ? 4 : 2];
-                                        Buffer.BlockCopy(DefaultBuf, Convert.ToInt32(rb.Address) * 2, temp, 0, temp.Length);
+                                        Buffer.BlockCopy(DefaultBuf, rb.Address * 2, temp, 0, temp.Length);
                                         // The bytes are read big-endian, so { 0x01, 0x2C }
                                         // gives 300.
-                                        int device_value = temp.ToInt();
-                                        rb.RealValue = device_value;
+                                        rb.RealValue = temp.ToInt();
                                     }
                                 }
 
@@ -351,8 +348,8 @@ namespace DataLink
                             }
                             else if (obj.GetType() == typeof(TypeBit))
                             {
-                                TypeBit dgp = obj as TypeBit;
-                                dgp.Enabled = status;
+                                TypeBit bitEditor = obj as TypeBit;
+                                bitEditor.Enabled = status;
                             }
                         }
                         else
@@ -476,10 +473,10 @@ namespace DataLink
             {
                 if (FlowPanel.Controls[i].GetType() == typeof(TypeColor))
                 {
-                    TypeColor dgp = FlowPanel.Controls[i] as TypeColor;
+                    TypeColor colorEditor = FlowPanel.Controls[i] as TypeColor;
                     // All of RealValue is copied, so a value longer than two bytes overwrites the
                     // following registers.
-                    Buffer.BlockCopy(dgp.RealValue, 0, DefaultBuf, dgp.Address * 2, dgp.RealValue.Length);
+                    Buffer.BlockCopy(colorEditor.RealValue, 0, DefaultBuf, colorEditor.Address * 2, colorEditor.RealValue.Length);
                 }
                 else if (FlowPanel.Controls[i].GetType() == typeof(TypeRadio))
                 {
@@ -499,7 +496,7 @@ namespace DataLink
                     switch (rb.Bytes)
                     {
                         case 4:
-                            var result4 = Tools.ExchangeBytes(BitConverter.GetBytes(Convert.ToInt32(rb.RealValue)));
+                            var result4 = Tools.ExchangeBytes(BitConverter.GetBytes(rb.RealValue));
                             Buffer.BlockCopy(result4, 0, DefaultBuf, rb.Address * 2, result4.Length);
                             break;
                         default:
