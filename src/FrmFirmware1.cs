@@ -228,7 +228,7 @@ namespace DataLink
             {
                 return;
             }
-            if (this.SecondParent.IsOpen == false)//当串口状态 非打开时，执行打开串口操作
+            if (!this.SecondParent.IsOpen)//当串口状态 非打开时，执行打开串口操作
             {
                 SecondParent.IsOpen = true;
                 var baud = Convert.ToInt32(SecondParent.BaudB);
@@ -353,7 +353,7 @@ namespace DataLink
             {
                 // Only level-true events are forwarded, and they are re-marked false so each child
                 // view receives a single copy.
-                if (g.level == true)
+                if (g.level)
                     this.ChannelEvent?.Invoke(this, new ChannelChangeEvent()
                     {
                         Channels = g.Channels,
@@ -461,9 +461,9 @@ namespace DataLink
                 return;
             }
             // order true disables all six mode buttons, and false enables them again.
-            if (e is modelockevent a) //true f锁定
+            if (e is modelockevent lockEvent) //true 锁定
             {
-                if (a.order == true)
+                if (lockEvent.order)
                 {
                     this.RbCF.Enabled=this.RbDataLink.Enabled=this.RbUE.Enabled=this.RbCAN.Enabled = this.RbCE.Enabled = this.RbUF.Enabled = false;
                 }
@@ -510,7 +510,7 @@ namespace DataLink
         }
         private void RbDataLink_Checked(object sender, EventArgs e)
         {
-            if (RbDataLink.Checked == true && !IsDisposed)
+            if (RbDataLink.Checked && !IsDisposed)
             {
                 // Swaps only when the DataLink view is not already shown, or when coming from a
                 // fast view. Otherwise m_xianshi2 is already in panel2.
@@ -536,7 +536,7 @@ namespace DataLink
 
         private void RbUE_Checked(object sender, EventArgs e)
         {
-            if (RbUE.Checked == true && !IsDisposed)
+            if (RbUE.Checked && !IsDisposed)
             {
                 // m_xianshi stays in panel2 across UE, CAN and CE, so it is only re-added when
                 // leaving the DataLink or a fast view.
@@ -559,7 +559,7 @@ namespace DataLink
         }
         private void RbCAN_Checked(object sender, EventArgs e)
         {
-            if (RbCAN.Checked == true && !IsDisposed)
+            if (RbCAN.Checked && !IsDisposed)
             {
                 if (is_datalink || is_fast_mode)
                 {
@@ -580,7 +580,7 @@ namespace DataLink
         }
         private void RbCE_Checked(object sender, EventArgs e)
         {
-            if (RbCE.Checked == true && !IsDisposed)
+            if (RbCE.Checked && !IsDisposed)
             {
                 if (is_datalink || is_fast_mode)
                 {
@@ -603,7 +603,7 @@ namespace DataLink
         //fast _can
         private void RbCF_Checked(object sender, EventArgs e)
         {
-            if (RbCF.Checked == true && !IsDisposed)
+            if (RbCF.Checked && !IsDisposed)
             {
                 // Always swaps, and leaves is_datalink untouched. is_fast_mode = true is what
                 // forces the next UE/CAN/CE/DataLink selection to swap back.
@@ -626,7 +626,7 @@ namespace DataLink
         //fast _uart
         private void RbUF_Checked(object sender, EventArgs e)
         {
-            if (RbUF.Checked == true && !IsDisposed)
+            if (RbUF.Checked && !IsDisposed)
             {
                 panel2.Controls.Clear();
                 panel2.Controls.Add(m_xianshi4);
@@ -649,11 +649,11 @@ namespace DataLink
                 // The menu is rebuilt on every right-button release, with a single item that
                 // clears the log; the one it replaces is disposed.
                 richTextBox1.ContextMenu?.Dispose();
-                System.Windows.Forms.ContextMenu a = new System.Windows.Forms.ContextMenu();
-                System.Windows.Forms.MenuItem m = new System.Windows.Forms.MenuItem("清空");
-                m.Click += form_clear;
-                a.MenuItems.Add(m);
-                richTextBox1.ContextMenu = a;
+                System.Windows.Forms.ContextMenu menu = new System.Windows.Forms.ContextMenu();
+                System.Windows.Forms.MenuItem clearItem = new System.Windows.Forms.MenuItem("清空");
+                clearItem.Click += form_clear;
+                menu.MenuItems.Add(clearItem);
+                richTextBox1.ContextMenu = menu;
             }
         }
         private void form_clear(object sender, EventArgs e)

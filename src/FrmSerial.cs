@@ -480,7 +480,7 @@ namespace DataLink
             // The box was emptied above, so a clear request or an empty list leaves it blank.
             // Otherwise it is rebuilt from the prefix on each pass, and after the loop it holds
             // every name.
-            if (f.clear == false)
+            if (!f.clear)
             {
                 for (int i = 0; i < f.filenames.Length; i++)
                 {

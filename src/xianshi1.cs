@@ -78,7 +78,7 @@ namespace DataLink
         /// <summary>Ticks the present channels; only the level-false copy is applied.</summary>
         public void OnChannelChange(object sender, EventArgs e)
         {
-            if (Visible && !IsDisposed && e is ChannelChangeEvent info && info.level == false)
+            if (Visible && !IsDisposed && e is ChannelChangeEvent info && !info.level)
             {
                 for (int i = 0; i < 8; i++)
                 {
