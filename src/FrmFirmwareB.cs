@@ -484,9 +484,8 @@ namespace DataLink
             //通道模式需要确认选了通道
             if (GbChannel.Visible)
             {
-                // True when at least one channel box is checked. The non-short-circuit & evaluates
-                // every box.
-                if (!(!CbCh1.Checked & !CbCh2.Checked & !CbCh3.Checked & !CbCh4.Checked & !CbCh5.Checked & !CbCh6.Checked & !CbCh7.Checked & !CbCh8.Checked))
+                // True when at least one channel box is checked.
+                if (CbCh1.Checked || CbCh2.Checked || CbCh3.Checked || CbCh4.Checked || CbCh5.Checked || CbCh6.Checked || CbCh7.Checked || CbCh8.Checked)
                 {
                     string versionName = (string)CbFirmware.Items[CbFirmware.SelectedIndex];
                     MainParent.DoUpdate(versionName);

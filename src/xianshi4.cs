@@ -266,7 +266,7 @@ namespace DataLink
             Lock_other_mode(false);
         }
         //升级进度
-        private bool update_process(int i)
+        private bool update_process(int channel)
         {
             // Flashes FirmwareList to the channel already selected on the device, in three phases:
             // erase, data packets, end check. It returns true only after the device acknowledges
@@ -348,7 +348,7 @@ namespace DataLink
                      // Shows the integer percentage of packets already acknowledged; for example,
                      // 3 of 40 shows 7%. This runs once per packet, not per resend, matching the
                      // maximum set above.
-                     ProgressBox.UpdateProgress(1, "正在更新第" + (i + 1).ToString() + "通道设备，目前进度" + (CurrentPacket * 100 / FirmwareList.Count).ToString() + "%...");
+                     ProgressBox.UpdateProgress(1, "正在更新第" + (channel + 1).ToString() + "通道设备，目前进度" + (CurrentPacket * 100 / FirmwareList.Count).ToString() + "%...");
 
                      int times = 0;
                      while (true)
@@ -357,27 +357,27 @@ namespace DataLink
                          // advances only on an ack with command 0x06.
                          GoUpdate();
                          //一包应答配置
-                         byte[] received_2 = new byte[50];
+                         byte[] received = new byte[50];
                          while (times < 800)
                          {
-                             received_2 = parent.GetReceived(1);
+                             received = parent.GetReceived(1);
                              times++;
                              System.Threading.Thread.Sleep(1);
-                             if (received_2 == null)
+                             if (received == null)
                              {
                                  continue;
                              }
                              //0x0006应答
-                             else if (received_2[0] == 0xF5 && (received_2[1] == 0x81 || received_2[1] == 0x82) && received_2[3] == 0x06)
+                             else if (received[0] == 0xF5 && (received[1] == 0x81 || received[1] == 0x82) && received[3] == 0x06)
                              {
-                                 Array.Clear(received_2, 0, received_2.Length);
+                                 Array.Clear(received, 0, received.Length);
                                  CurrentPacket++;
                                  times = 0;
                                  error_times = 0;
                                  break;
                              }
                              //错误应答
-                             else if (received_2[0] == 0xF5 && (received_2[1] & 0x40) == 0x40)
+                             else if (received[0] == 0xF5 && (received[1] & 0x40) == 0x40)
                              {
                                  Display_info("第" + (CurrentPacket + 1) + "包数据传输错误");
                                  is_error = true;
@@ -388,7 +388,7 @@ namespace DataLink
                                  // A reply matching neither pattern is dropped without resetting
                                  // the poll count, so stray traffic still counts toward the
                                  // 800-poll timeout.
-                                 Array.Clear(received_2, 0, received_2.Length);
+                                 Array.Clear(received, 0, received.Length);
                                  continue;
                              }
 
@@ -432,33 +432,33 @@ namespace DataLink
                 while (true)
                 {
                     GoEnd();
-                    byte[] received_3 = new byte[7];
+                    byte[] received = new byte[7];
                     int times = 0;
                     while (times < 500)
                     {
-                        received_3 = parent.GetReceived(1);
+                        received = parent.GetReceived(1);
 
                         times++;
                         // Each poll waits 1 ms, so a run of 500 polls lasts about half a second.
                         System.Threading.Thread.Sleep(1);
-                        if (received_3 == null)
+                        if (received == null)
                         {
                             continue;
                         }
                         //结束指令应答
-                        else if (received_3[0] == 0xF5 && (received_3[1] == 0x81 || received_3[1] == 0x82) && received_3[3] == 0x07)
+                        else if (received[0] == 0xF5 && (received[1] == 0x81 || received[1] == 0x82) && received[3] == 0x07)
                         {
                             break;
                         }
                         //错误应答
-                        else if (received_3[0] == 0xF5 && (received_3[1] & 0x40) == 0x40)
+                        else if (received[0] == 0xF5 && (received[1] & 0x40) == 0x40)
                         {
                             Display_info("校验失败");
                             return false;
                         }
                         else
                         {
-                            Array.Clear(received_3, 0, received_3.Length);
+                            Array.Clear(received, 0, received.Length);
                         }
                     }
                     if (times >= 500)
@@ -513,7 +513,7 @@ namespace DataLink
                 Buffer.BlockCopy(UpData, 0, data, 0, 9);
                 Buffer.BlockCopy(arr, 0, data, 9, arr.Length);
 
-                byte[] crc6 = CRC.Calculate16(data, 0, data.Length - 2);
+                byte[] crc = CRC.Calculate16(data, 0, data.Length - 2);
                 // A body of up to 51 bytes fits after the 9-byte header in one 60-byte report, so
                 // the CRC follows in a separate report of length 2 with byte 60 set to 0x81. For
                 // example, a 30-byte body is sent with length 39, then the CRC report.
@@ -528,8 +528,8 @@ namespace DataLink
                     //UpData传输完成后清空UpData buffer
                     Array.Clear(UpData, 0, UpData.Length);
                     //添加CRC
-                    UpData[0x00] = crc6[0];
-                    UpData[0x01] = crc6[1];
+                    UpData[0x00] = crc[0];
+                    UpData[0x01] = crc[1];
                     UpData[61] = 0x02;
                     UpData[60] = 0x81;
 
@@ -576,8 +576,8 @@ namespace DataLink
                     // two CRC bytes.
                     Array.Clear(UpData, 0, UpData.Length);
                     Buffer.BlockCopy(arr, offset_from_data, UpData, 0, remainder_packet);
-                    UpData[remainder_packet] = crc6[0];
-                    UpData[remainder_packet + 1] = crc6[1];
+                    UpData[remainder_packet] = crc[0];
+                    UpData[remainder_packet + 1] = crc[1];
                     UpData[61] = (byte)(remainder_packet + 2);
                     UpData[60] = (byte)(whole_packet | 0x80);
 
@@ -701,7 +701,7 @@ namespace DataLink
             else
             {
                 ChannelChangeEvent info = e as ChannelChangeEvent;
-                if (info.level == false)
+                if (!info.level)
                 {
                     CbCh1.Checked = info.Channels[0];
                     CbCh1.Enabled = info.Channels[0];
@@ -748,7 +748,7 @@ namespace DataLink
                 {
                     DeviceChangeEvent info = e as DeviceChangeEvent;
                     BtnScan.Enabled = info.IsConnected;
-                    if (!info.IsConnected&&begin_button == true)
+                    if (!info.IsConnected&&begin_button)
                     {                    
                         begin_button = false;
                         isScan = true;
@@ -780,8 +780,7 @@ namespace DataLink
                     InfoChangeEvent info = e as InfoChangeEvent;
                     if (info != null)
                     {
-                        int which_level = info.which_level;                                   //0为设备 1为通道 2为一级模式 3为二级模式 4为三级模式
-                        switch (which_level)
+                        switch (info.which_level)                                             //0为设备 1为通道 2为一级模式 3为二级模式 4为三级模式
                         {
                             case 3://二级模式
                                 {
@@ -1060,7 +1059,7 @@ namespace DataLink
 
                         int[] group_size = new int[8];
 
-                        bool[] invailid_flag = new bool[2];
+                        bool[] referenceFound = new bool[2];
 
                         int con_loca = 0;
                         int har_loca = 0;
@@ -1093,10 +1092,10 @@ namespace DataLink
                             {
                                 if (Controller_group[i] != "")
                                 {
-                                    if (invailid_flag[0] == false)
+                                    if (!referenceFound[0])
                                     {
                                         con_loca = i;
-                                        invailid_flag[0] = true;
+                                        referenceFound[0] = true;
                                     }
                                 }
                             }
@@ -1123,10 +1122,10 @@ namespace DataLink
                             {
                                 if (TbHardware_group[i] != "")
                                 {
-                                    if (invailid_flag[1] == false)
+                                    if (!referenceFound[1])
                                     {
                                         har_loca = i;
-                                        invailid_flag[1] = true;
+                                        referenceFound[1] = true;
                                     }
                                 }
                             }
@@ -1155,7 +1154,7 @@ namespace DataLink
                         // When a type was found, reference hardware and firmware come from that
                         // same channel (con_loca), not from the hardware grouping. har_loca is
                         // used only when every type is empty but some hardware is not.
-                        if (invailid_flag[0] == true)
+                        if (referenceFound[0])
                         {
                             max_con = Controller_group[con_loca];
                             max_har = TbHardware_group[con_loca];
@@ -1175,7 +1174,7 @@ namespace DataLink
 
                             con_loca = 0;
                         }
-                        else if (invailid_flag[1] == true)
+                        else if (referenceFound[1])
                         {
                             max_con = Controller_group[har_loca];
                             max_har = TbHardware_group[har_loca];
@@ -1296,8 +1295,7 @@ namespace DataLink
                 clearescinfoEvent info = e as clearescinfoEvent;
                 if (info != null)
                 {
-                    bool flag = info.flag;
-                    if (flag == true)
+                    if (info.flag)
                     {
                         clear_mune();
                         InitChannel();
@@ -1310,18 +1308,18 @@ namespace DataLink
         /// Status text goes to frmFirmware1.OnUpdateChange; with no handler attached, the message
         /// is dropped.
         /// </summary>
-        public void Display_info(string timebuf)
+        public void Display_info(string msg)
         {
-            UpdateEvent?.Invoke(this, new UpdateMsgChangeEvent { Msg = timebuf });
+            UpdateEvent?.Invoke(this, new UpdateMsgChangeEvent { Msg = msg });
         }
 
         /// <summary>
-        /// Passes norder on to frmFirmware1.Lock_mune_fun. BtnStart_Click sends true before
+        /// Passes locked on to frmFirmware1.Lock_mune_fun. BtnStart_Click sends true before
         /// flashing and false afterwards.
         /// </summary>
-        public void Lock_other_mode(bool norder)
+        public void Lock_other_mode(bool locked)
         {
-            LockEvent?.Invoke(this, new modelockevent() { now_mode = 10, order = norder });
+            LockEvent?.Invoke(this, new modelockevent() { now_mode = 10, order = locked });
         }
         //擦除FLASH
         private void GoClearFlash()
@@ -1358,9 +1356,8 @@ namespace DataLink
             arr[0x05] = 16;
             arr[0x06] = 0x00;
             // The packet index of the end command is always 0.
-            int i = 0;
-            arr[0x07] = (byte)(i & 0xFF);
-            arr[0x08] = (byte)((i >> 8) & 0xFF);
+            arr[0x07] = 0x00;
+            arr[0x08] = 0x00;
             Buffer.BlockCopy(FirmwareBuf, FirmwareBuf.Length - 16, arr, 9, 16);
 
             byte[] crc = CRC.Calculate16(arr, 0, 25);
@@ -1385,19 +1382,19 @@ namespace DataLink
             _controlfp(0x9001F, 0xFFFFF);
         }
         /// <summary>
-        /// Loads the firmware named vesion for the current reference type and hardware (max_con,
+        /// Loads the firmware named version for the current reference type and hardware (max_con,
         /// max_har) into FirmwareBuf. It returns false after a Display_info message when no row
         /// matches or the parser returns another code. It also returns false on any exception,
         /// which is reported as "no such firmware".
         /// </summary>
-        public bool Get_updata(string vesion)
+        public bool Get_updata(string version)
         {
             SQLiteHelper db = new SQLiteHelper(Tools.GetConnStr(max_con));
             // Values are inlined as quoted literals, and doubling single quotes keeps a quote
             // inside a value from ending its literal. The three filters pair up by position:
-            // c.title with max_con, b.name with max_har, a.version with vesion.
+            // c.title with max_con, b.name with max_har, a.version with version.
             DataTable dt = db.GetTable("software a left join controller b on a.controller_key=b.key left join splash c on b.splash_key=c.key",
-            new string[] { "*" }, new string[] { "c.title", "b.name", "a.version" }, new string[] { "=", "=", "=" }, new string[] { "'" + max_con?.Replace("'", "''") + "'", "'" + max_har?.Replace("'", "''") + "'", "'" + vesion?.Replace("'", "''") + "'" });
+            new string[] { "*" }, new string[] { "c.title", "b.name", "a.version" }, new string[] { "=", "=", "=" }, new string[] { "'" + max_con?.Replace("'", "''") + "'", "'" + max_har?.Replace("'", "''") + "'", "'" + version?.Replace("'", "''") + "'" });
 
             byte[] BinaryPackets = null;
             byte[] UserAppAndConfig = null;
@@ -1424,19 +1421,19 @@ namespace DataLink
                             //检查首部是否是BOOT
                             string app_path = System.Environment.CurrentDirectory + "/" + "app.bin";
                             UserAppAndConfig = parent.Read(app_path);
-                            int correctAccess;
+                            int nonZeroIndex;
                             // link.bin counts as holding a boot image when any of its first 10
                             // bytes is non-zero. If it is shorter than 10 bytes, the index throws
                             // and the catch below handles it.
-                            for (correctAccess = 0; correctAccess < 10; ++correctAccess)
+                            for (nonZeroIndex = 0; nonZeroIndex < 10; ++nonZeroIndex)
                             {
-                                if (BinaryPackets[correctAccess] != 0)//BOOT已经存在，则正常添加
+                                if (BinaryPackets[nonZeroIndex] != 0)//BOOT已经存在，则正常添加
                                 {
                                     break;
                                 }
                             }
                             //FirmwareBuf
-                            if (correctAccess < 10)
+                            if (nonZeroIndex < 10)
                             {
                                 // With a boot image, FirmwareBuf is link.bin followed by app.bin.
                                 FirmwareBuf = new byte[UserAppAndConfig.Length + BinaryPackets.Length];
