@@ -365,7 +365,7 @@ namespace DataLink
                 {
                     var frame = new byte[queue.GetLenByByte()];
                     queue.DequeueByte(frame, 0, frame.Length);
-                    HandFrame(frame);
+                    HandleFrame(frame);
                 }
                 else if (queue.ByteCount() == before)
                 {
@@ -379,7 +379,7 @@ namespace DataLink
         /// Telemetry (9B) goes to FrmUartChart and scan answers (A0) to the scan; 01, F1 and F5
         /// frames answer the request that waits for them.
         /// </summary>
-        internal void HandFrame(byte[] frame)
+        internal void HandleFrame(byte[] frame)
         {
             try
             {

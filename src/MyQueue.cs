@@ -309,8 +309,8 @@ namespace DataLink
                                 {
                                     byte[] crc = new byte[2];
                                     Buffer.BlockCopy(this.mByteBuf.ToArray(), datalen + 9, crc, 0, 2);
-                                    int crclen = CRC.GetInt(mByteBuf.Take(datalen + 9).ToArray(), 0, datalen + 9);
-                                    byte[] crc2 = new byte[] { (byte)(crclen & 0xFF), (byte)(crclen >> 8) };
+                                    int crcValue = CRC.GetInt(mByteBuf.Take(datalen + 9).ToArray(), 0, datalen + 9);
+                                    byte[] crc2 = new byte[] { (byte)(crcValue & 0xFF), (byte)(crcValue >> 8) };
                                     if (CRC.ByteEquals(crc, crc2))
                                     {
                                         return datalen + 11;
