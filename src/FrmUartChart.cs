@@ -45,7 +45,7 @@ namespace DataLink
             }
             else
             {
-                if (IsBusy == false)
+                if (!IsBusy)
                 {
                     try
                     {
@@ -74,13 +74,13 @@ namespace DataLink
                         byte[] mosBytes = new byte[2];
                         byte[] capBytes = new byte[2];
                         byte[] statusBytes = new byte[2];
-                        byte[] header = new byte[158];
+                        byte[] checkedBytes = new byte[158];
                         byte[] crcbuf = new byte[2];
                         // The checksum covers only the first 158 bytes, never the two checksum
                         // bytes themselves.
                         Buffer.BlockCopy(buf, 158, crcbuf, 0, 2);
-                        Buffer.BlockCopy(buf, 0, header, 0, 158);
-                        byte[] crc = CRC.GetKey(header);
+                        Buffer.BlockCopy(buf, 0, checkedBytes, 0, 158);
+                        byte[] crc = CRC.GetKey(checkedBytes);
                         // On a mismatch the whole frame is discarded before any channel is
                         // decoded. No history, counter or chart changes.
                         if (!CRC.ByteEquals(crcbuf, crc))
@@ -98,14 +98,14 @@ namespace DataLink
                                 #region 通道状态
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    byte[] IdBytes = new byte[2];
+                                    byte[] rawId = new byte[2];
                                     // The two ID bytes are reversed into the low half of a zeroed
                                     // 4-byte buffer. ToInt32 on that buffer then gives the
                                     // big-endian 16-bit ID. For example, bytes 0x01 0x02 give ID
                                     // 258.
-                                    Buffer.BlockCopy(buf, ChannelArray[i], IdBytes, 0, 2);
-                                    Array.Reverse(IdBytes);
-                                    Buffer.BlockCopy(IdBytes, 0, idBytes, 0, 2);
+                                    Buffer.BlockCopy(buf, ChannelArray[i], rawId, 0, 2);
+                                    Array.Reverse(rawId);
+                                    Buffer.BlockCopy(rawId, 0, idBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 2, ppmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 4, targetPpmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 6, pwmBytes, 0, 2);
@@ -120,12 +120,12 @@ namespace DataLink
                                     double status = statusBytes[0] << 8 | statusBytes[1];
                                     // The target value is read as a signed big-endian 16-bit
                                     // number. For example, 0xFF 0x9C is -100.
-                                    int ppmTask = (short)(targetPpmBytes[0] << 8 | (targetPpmBytes[1]));
+                                    int targetPpm = (short)(targetPpmBytes[0] << 8 | (targetPpmBytes[1]));
                                     // The value is scaled by 10 and divided by MotorPloes *
                                     // GearRatio. Abs drops the sign, so reverse rotation shows as
                                     // positive speed. For example, raw 100 with a divisor of 10
                                     // gives 100.
-                                    rpm = Math.Abs(GetDouble(Math.Round(ppmTask * 10.0) / (MotorPloes * GearRatio)));
+                                    rpm = Math.Abs(GetDouble(Math.Round(targetPpm * 10.0) / (MotorPloes * GearRatio)));
                                     // Scaled to a percentage of 1024. A raw 512 gives 50.
                                     ppm = GetDouble((Converter.BytesTofloat(ppmBytes) / 1024.0f) * 100.0f);
                                     pwm = GetDouble((Converter.BytesTofloat(pwmBytes) / 1024.0f) * 100.0f);
@@ -195,8 +195,8 @@ namespace DataLink
                                     // The record number is this channel's own running count, so
                                     // each channel's history is numbered independently of the
                                     // others.
-                                    Drone dd = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble((rpm)), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
-                                    DataList[i].Add(dd);
+                                    Drone record = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble(rpm), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
+                                    DataList[i].Add(record);
                                     CountList[i]++;
                                     // Only the channel selected in the chart window is plotted.
                                     // CurrentChannel is 1-based while i is 0-based.
@@ -204,22 +204,22 @@ namespace DataLink
                                     {
                                         if (i + 1 == CurrentChannel)
                                         {
-                                            DynamicData.Add(dd);
+                                            DynamicData.Add(record);
                                             // This already runs on the UI thread, so Invoke
                                             // executes the delegate synchronously. Series 0..8
                                             // must stay in the same order as the record fields
                                             // listed here.
                                             this.Invoke(new Action(() =>
                                             {
-                                                chart[0].Add(dd.Rpm);
-                                                chart[1].Add(dd.Ppm);
-                                                chart[2].Add(dd.Pwm);
-                                                chart[3].Add(dd.Volt);
-                                                chart[4].Add(dd.Input);
-                                                chart[5].Add(dd.Output);
-                                                chart[6].Add(dd.Mos);
-                                                chart[7].Add(dd.Cap);
-                                                chart[8].Add(dd.Status);
+                                                chart[0].Add(record.Rpm);
+                                                chart[1].Add(record.Ppm);
+                                                chart[2].Add(record.Pwm);
+                                                chart[3].Add(record.Volt);
+                                                chart[4].Add(record.Input);
+                                                chart[5].Add(record.Output);
+                                                chart[6].Add(record.Mos);
+                                                chart[7].Add(record.Cap);
+                                                chart[8].Add(record.Status);
                                             }));
                                         }
                                     }
@@ -230,10 +230,10 @@ namespace DataLink
                                 #region 2.0
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    byte[] IdBytes = new byte[2];
-                                    Buffer.BlockCopy(buf, ChannelArray[i], IdBytes, 0, 2);
-                                    Array.Reverse(IdBytes);
-                                    Buffer.BlockCopy(IdBytes, 0, idBytes, 0, 2);
+                                    byte[] rawId = new byte[2];
+                                    Buffer.BlockCopy(buf, ChannelArray[i], rawId, 0, 2);
+                                    Array.Reverse(rawId);
+                                    Buffer.BlockCopy(rawId, 0, idBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 2, ppmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 4, targetPpmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 6, pwmBytes, 0, 2);
@@ -301,25 +301,25 @@ namespace DataLink
                                             CapValue = j;
                                         }
                                     }
-                                    Drone dd = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble((rpm)), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
-                                    DataList[i].Add(dd);
+                                    Drone record = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble(rpm), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
+                                    DataList[i].Add(record);
                                     CountList[i]++;
                                     if (SecondParent.IsOpen)
                                     {
                                         if (i + 1 == CurrentChannel)
                                         {
-                                            DynamicData.Add(dd);
+                                            DynamicData.Add(record);
                                             this.Invoke(new Action(() =>
                                             {
-                                                chart[0].Add(dd.Rpm);
-                                                chart[1].Add(dd.Ppm);
-                                                chart[2].Add(dd.Pwm);
-                                                chart[3].Add(dd.Volt);
-                                                chart[4].Add(dd.Input);
-                                                chart[5].Add(dd.Output);
-                                                chart[6].Add(dd.Mos);
-                                                chart[7].Add(dd.Cap);
-                                                chart[8].Add(dd.Status);
+                                                chart[0].Add(record.Rpm);
+                                                chart[1].Add(record.Ppm);
+                                                chart[2].Add(record.Pwm);
+                                                chart[3].Add(record.Volt);
+                                                chart[4].Add(record.Input);
+                                                chart[5].Add(record.Output);
+                                                chart[6].Add(record.Mos);
+                                                chart[7].Add(record.Cap);
+                                                chart[8].Add(record.Status);
                                             }));
                                         }
                                     }
@@ -330,10 +330,10 @@ namespace DataLink
                                 #region 3.0
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    byte[] IdBytes = new byte[2];
-                                    Buffer.BlockCopy(buf, ChannelArray[i], IdBytes, 0, 2);
-                                    Array.Reverse(IdBytes);
-                                    Buffer.BlockCopy(IdBytes, 0, idBytes, 0, 2);
+                                    byte[] rawId = new byte[2];
+                                    Buffer.BlockCopy(buf, ChannelArray[i], rawId, 0, 2);
+                                    Array.Reverse(rawId);
+                                    Buffer.BlockCopy(rawId, 0, idBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 2, ppmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 4, targetPpmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 6, pwmBytes, 0, 2);
@@ -400,25 +400,25 @@ namespace DataLink
                                     {
                                         input = 0;
                                     }
-                                    Drone dd = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble((rpm)), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
-                                    DataList[i].Add(dd);
+                                    Drone record = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble(rpm), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
+                                    DataList[i].Add(record);
                                     CountList[i]++;
                                     if (SecondParent.IsOpen)
                                     {
                                         if (i + 1 == CurrentChannel)
                                         {
-                                            DynamicData.Add(dd);
+                                            DynamicData.Add(record);
                                             this.Invoke(new Action(() =>
                                             {
-                                                chart[0].Add(dd.Rpm);
-                                                chart[1].Add(dd.Ppm);
-                                                chart[2].Add(dd.Pwm);
-                                                chart[3].Add(dd.Volt);
-                                                chart[4].Add(dd.Input);
-                                                chart[5].Add(dd.Output);
-                                                chart[6].Add(dd.Mos);
-                                                chart[7].Add(dd.Cap);
-                                                chart[8].Add(dd.Status);
+                                                chart[0].Add(record.Rpm);
+                                                chart[1].Add(record.Ppm);
+                                                chart[2].Add(record.Pwm);
+                                                chart[3].Add(record.Volt);
+                                                chart[4].Add(record.Input);
+                                                chart[5].Add(record.Output);
+                                                chart[6].Add(record.Mos);
+                                                chart[7].Add(record.Cap);
+                                                chart[8].Add(record.Status);
                                             }));
                                         }
                                     }
@@ -429,10 +429,10 @@ namespace DataLink
                                 #region 4.0
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    byte[] IdBytes = new byte[2];
-                                    Buffer.BlockCopy(buf, ChannelArray[i], IdBytes, 0, 2);
-                                    Array.Reverse(IdBytes);
-                                    Buffer.BlockCopy(IdBytes, 0, idBytes, 0, 2);
+                                    byte[] rawId = new byte[2];
+                                    Buffer.BlockCopy(buf, ChannelArray[i], rawId, 0, 2);
+                                    Array.Reverse(rawId);
+                                    Buffer.BlockCopy(rawId, 0, idBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 2, ppmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 4, targetPpmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 6, pwmBytes, 0, 2);
@@ -469,25 +469,25 @@ namespace DataLink
                                             MosValue = j;
                                         }
                                     }
-                                    Drone dd = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble((rpm)), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(cap), status);
-                                    DataList[i].Add(dd);
+                                    Drone record = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble(rpm), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(cap), status);
+                                    DataList[i].Add(record);
                                     CountList[i]++;
                                     if (SecondParent.IsOpen)
                                     {
                                         if (i + 1 == CurrentChannel)
                                         {
-                                            DynamicData.Add(dd);
+                                            DynamicData.Add(record);
                                             this.Invoke(new Action(() =>
                                             {
-                                                chart[0].Add(dd.Rpm);
-                                                chart[1].Add(dd.Ppm);
-                                                chart[2].Add(dd.Pwm);
-                                                chart[3].Add(dd.Volt);
-                                                chart[4].Add(dd.Input);
-                                                chart[5].Add(dd.Output);
-                                                chart[6].Add(dd.Mos);
-                                                chart[7].Add(dd.Cap);
-                                                chart[8].Add(dd.Status);
+                                                chart[0].Add(record.Rpm);
+                                                chart[1].Add(record.Ppm);
+                                                chart[2].Add(record.Pwm);
+                                                chart[3].Add(record.Volt);
+                                                chart[4].Add(record.Input);
+                                                chart[5].Add(record.Output);
+                                                chart[6].Add(record.Mos);
+                                                chart[7].Add(record.Cap);
+                                                chart[8].Add(record.Status);
                                             }));
                                         }
                                     }
@@ -498,10 +498,10 @@ namespace DataLink
                                 #region 2.5
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    byte[] IdBytes = new byte[2];
-                                    Buffer.BlockCopy(buf, ChannelArray[i], IdBytes, 0, 2);
-                                    Array.Reverse(IdBytes);
-                                    Buffer.BlockCopy(IdBytes, 0, idBytes, 0, 2);
+                                    byte[] rawId = new byte[2];
+                                    Buffer.BlockCopy(buf, ChannelArray[i], rawId, 0, 2);
+                                    Array.Reverse(rawId);
+                                    Buffer.BlockCopy(rawId, 0, idBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 2, ppmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 4, targetPpmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 6, pwmBytes, 0, 2);
@@ -568,25 +568,25 @@ namespace DataLink
                                     {
                                         input = 0;
                                     }
-                                    Drone dd = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble((rpm)), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
-                                    DataList[i].Add(dd);
+                                    Drone record = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble(rpm), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(MosValue), GetDouble(CapValue), status);
+                                    DataList[i].Add(record);
                                     CountList[i]++;
                                     if (SecondParent.IsOpen)
                                     {
                                         if (i + 1 == CurrentChannel)
                                         {
-                                            DynamicData.Add(dd);
+                                            DynamicData.Add(record);
                                             this.Invoke(new Action(() =>
                                             {
-                                                chart[0].Add(dd.Rpm);
-                                                chart[1].Add(dd.Ppm);
-                                                chart[2].Add(dd.Pwm);
-                                                chart[3].Add(dd.Volt);
-                                                chart[4].Add(dd.Input);
-                                                chart[5].Add(dd.Output);
-                                                chart[6].Add(dd.Mos);
-                                                chart[7].Add(dd.Cap);
-                                                chart[8].Add(dd.Status);
+                                                chart[0].Add(record.Rpm);
+                                                chart[1].Add(record.Ppm);
+                                                chart[2].Add(record.Pwm);
+                                                chart[3].Add(record.Volt);
+                                                chart[4].Add(record.Input);
+                                                chart[5].Add(record.Output);
+                                                chart[6].Add(record.Mos);
+                                                chart[7].Add(record.Cap);
+                                                chart[8].Add(record.Status);
                                             }));
                                         }
                                     }
@@ -597,10 +597,10 @@ namespace DataLink
                                 #region 2.6
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    byte[] IdBytes = new byte[2];
-                                    Buffer.BlockCopy(buf, ChannelArray[i], IdBytes, 0, 2);
-                                    Array.Reverse(IdBytes);
-                                    Buffer.BlockCopy(IdBytes, 0, idBytes, 0, 2);
+                                    byte[] rawId = new byte[2];
+                                    Buffer.BlockCopy(buf, ChannelArray[i], rawId, 0, 2);
+                                    Array.Reverse(rawId);
+                                    Buffer.BlockCopy(rawId, 0, idBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 2, ppmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 4, targetPpmBytes, 0, 2);
                                     Buffer.BlockCopy(buf, ChannelArray[i] + 6, pwmBytes, 0, 2);
@@ -614,8 +614,8 @@ namespace DataLink
                                     double status = statusBytes[0] << 8 | statusBytes[1];
                                     // Speed is decoded the same way as in layouts 0 and 1: signed,
                                     // times 10, divided, then made absolute.
-                                    int ppmTask = (short)(targetPpmBytes[0] << 8 | (targetPpmBytes[1]));
-                                    rpm = Math.Abs(GetDouble(Math.Round(ppmTask * 10.0) / (MotorPloes * GearRatio)));
+                                    int targetPpm = (short)(targetPpmBytes[0] << 8 | (targetPpmBytes[1]));
+                                    rpm = Math.Abs(GetDouble(Math.Round(targetPpm * 10.0) / (MotorPloes * GearRatio)));
                                     ppm = GetDouble(Converter.BytesTofloat(ppmBytes) / 10.0f);
                                     pwm = GetDouble(Converter.BytesTofloat(pwmBytes) / 10.0f);
                                     volt = GetDouble(Converter.BytesTofloat(voltBytes) / 10.0f);
@@ -627,25 +627,25 @@ namespace DataLink
                                     // lookup.
                                     mos = GetDouble(Converter.BytesTofloat(mosBytes));
                                     cap = GetDouble(Converter.BytesTofloat(capBytes));
-                                    Drone dd = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble((rpm)), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(mos), GetDouble(cap), status);
-                                    DataList[i].Add(dd);
+                                    Drone record = new Drone(CountList[i], BitConverter.ToInt32(idBytes, 0), GetDouble(rpm), GetDouble(ppm), GetDouble(pwm), GetDouble(volt), GetDouble(input), GetDouble(output), GetDouble(mos), GetDouble(cap), status);
+                                    DataList[i].Add(record);
                                     CountList[i]++;
                                     if (SecondParent.IsOpen)
                                     {
                                         if (i + 1 == CurrentChannel)
                                         {
-                                            DynamicData.Add(dd);
+                                            DynamicData.Add(record);
                                             this.Invoke(new Action(() =>
                                             {
-                                                chart[0].Add(dd.Rpm);
-                                                chart[1].Add(dd.Ppm);
-                                                chart[2].Add(dd.Pwm);
-                                                chart[3].Add(dd.Volt);
-                                                chart[4].Add(dd.Input);
-                                                chart[5].Add(dd.Output);
-                                                chart[6].Add(dd.Mos);
-                                                chart[7].Add(dd.Cap);
-                                                chart[8].Add(dd.Status);
+                                                chart[0].Add(record.Rpm);
+                                                chart[1].Add(record.Ppm);
+                                                chart[2].Add(record.Pwm);
+                                                chart[3].Add(record.Volt);
+                                                chart[4].Add(record.Input);
+                                                chart[5].Add(record.Output);
+                                                chart[6].Add(record.Mos);
+                                                chart[7].Add(record.Cap);
+                                                chart[8].Add(record.Status);
                                             }));
                                         }
                                     }
@@ -777,7 +777,7 @@ namespace DataLink
             {
                 return;
             }
-            if (SecondParent.IsOpen == false)
+            if (!SecondParent.IsOpen)
             {
                 SecondParent.IsOpen = true;
                 var baud = Convert.ToInt32(SecondParent.BaudA);
