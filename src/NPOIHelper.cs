@@ -34,12 +34,12 @@ namespace DataLink
                 using FileStream fsRead = new FileStream(outputFile, FileMode.Open, FileAccess.Read);
                 // HSSFWorkbook reads only the binary .xls format, so an .xlsx file fails here and
                 // the list comes back empty.
-                HSSFWorkbook fsbook = new HSSFWorkbook(fsRead);
-                for (int i = 0; i < fsbook.NumberOfSheets; i++)
+                HSSFWorkbook workbook = new HSSFWorkbook(fsRead);
+                for (int i = 0; i < workbook.NumberOfSheets; i++)
                 {
                     // Names are added in workbook order, so index i in the list matches
                     // GetSheetAt(i).
-                    result.Add(fsbook.GetSheetName(i));
+                    result.Add(workbook.GetSheetName(i));
                 }
             }
             catch (Exception ex)
@@ -75,31 +75,29 @@ namespace DataLink
                 //循环每个sheet放入一个datatable中放入dataset中
                 for (int i = 0; i < workbook.NumberOfSheets; i++)
                 {
-                    ISheet isheet = workbook.GetSheetAt(i);
+                    ISheet sheet = workbook.GetSheetAt(i);
                     //如果合并过，分开导入数据
-                    if (IsMergedRegion(isheet, 0, 0))
+                    if (IsMergedRegion(sheet, 0, 0))
                     {
                         // Only A1 is tested above. When it is merged, every merged region in the
                         // sheet becomes its own table, and header row 1 is passed so the merged
                         // title in row 0 is skipped.
-                        for (int n = 0; n < isheet.NumMergedRegions; n++)
+                        for (int n = 0; n < sheet.NumMergedRegions; n++)
                         {
-                            var dtTable = new DataTable();
                             // Tables are named by sheet and region index, e.g. regions 0 and 1 of
                             // sheet "A" give tables "A_0" and "A_1".
-                            string tableName = isheet.SheetName + "_" + n.ToString();
+                            string tableName = sheet.SheetName + "_" + n.ToString();
                             // The column bounds are inclusive: a region over columns 1..3 gives a
                             // three-column table.
-                            dtTable = ImportDt(isheet, 1, true, tableName, isheet.GetMergedRegion(n).FirstColumn, isheet.GetMergedRegion(n).LastColumn);
+                            var dtTable = ImportDt(sheet, 1, true, tableName, sheet.GetMergedRegion(n).FirstColumn, sheet.GetMergedRegion(n).LastColumn);
                             ds.Tables.Add(dtTable);
                         }
                     }
                     else
                     {
-                        var dtTable = new DataTable();
                         // Unmerged sheets use row 0 as the header and the sheet name as the table
                         // name.
-                        dtTable = ImportDt(isheet, 0, true);
+                        var dtTable = ImportDt(sheet, 0, true);
                         ds.Tables.Add(dtTable);
                     }
                 }
@@ -168,7 +166,7 @@ namespace DataLink
                             {
                                 if (dtTable.Columns.IndexOf(Convert.ToString(j)) >= 0)
                                 {
-                                    DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
+                                    DataColumn column = new DataColumn("重复列名" + j.ToString());
                                     dtTable.Columns.Add(column);
                                 }
                                 else
@@ -179,7 +177,7 @@ namespace DataLink
                             }
                             else if (dtTable.Columns.IndexOf(headerRow.GetCell(j).ToString()) >= 0)
                             {
-                                DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
+                                DataColumn column = new DataColumn("重复列名" + j.ToString());
                                 dtTable.Columns.Add(column);
                             }
                             else
@@ -241,11 +239,11 @@ namespace DataLink
                                         }
                                     }
                                 }
-                                catch (Exception exc)
+                                catch (Exception ex)
                                 {
                                     // A failing cell is logged and left DBNull; the rest of the
                                     // row is still read.
-                                    Log.Error(exc.ToString());
+                                    Log.Error(ex.ToString());
                                 }
                             }
 
@@ -262,18 +260,18 @@ namespace DataLink
                                 dtTable.Rows.Add(dataRow);
                             }
                         }
-                        catch (Exception exc2)
+                        catch (Exception ex)
                         {
                             // An error on one row skips only that row.
-                            Log.Error(exc2.ToString());
+                            Log.Error(ex.ToString());
                         }
                     }
                 }
             }
-            catch (Exception exc3)
+            catch (Exception ex)
             {
 
-                Log.Error(exc3.ToString());
+                Log.Error(ex.ToString());
             }
             return dtTable;
         }
@@ -290,10 +288,10 @@ namespace DataLink
         /// <param name="needHeader"></param>
         /// <param name="tableName"></param>
         /// <returns></returns>
-        public static DataTable ImportDt(ISheet sheet, int HeaderRowIndex, bool needHeader, string tableName, int firstColunm, int lastColumn)
+        public static DataTable ImportDt(ISheet sheet, int HeaderRowIndex, bool needHeader, string tableName, int firstColumn, int lastColumn)
         {
             // Works like the three-argument overload, but only over the inclusive sheet columns
-            // firstColunm..lastColumn. Table column k holds sheet column firstColunm + k.
+            // firstColumn..lastColumn. Table column k holds sheet column firstColumn + k.
             DataTable dtTable = new DataTable
             {
                 TableName = tableName
@@ -307,7 +305,7 @@ namespace DataLink
                     headerRow = sheet.GetRow(0);
                     // Column names are sheet indexes, so a range starting at column 2 gives "2",
                     // "3", ...
-                    for (int j = firstColunm; j <= lastColumn; ++j)
+                    for (int j = firstColumn; j <= lastColumn; ++j)
                     {
                         //根据第一行数据创建列，列名为数字
                         DataColumn column = new DataColumn(Convert.ToString(j));
@@ -322,13 +320,13 @@ namespace DataLink
 
                         // Blank and repeated headers are named by the same rules as in the other
                         // overload.
-                        for (int j = firstColunm; j <= lastColumn; ++j)
+                        for (int j = firstColumn; j <= lastColumn; ++j)
                         {
                             if (headerRow.GetCell(j) == null)
                             {
                                 if (dtTable.Columns.IndexOf(Convert.ToString(j)) >= 0)
                                 {
-                                    DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
+                                    DataColumn column = new DataColumn("重复列名" + j.ToString());
                                     dtTable.Columns.Add(column);
                                 }
                                 else
@@ -339,7 +337,7 @@ namespace DataLink
                             }
                             else if (dtTable.Columns.IndexOf(headerRow.GetCell(j).ToString()) >= 0)
                             {
-                                DataColumn column = new DataColumn(Convert.ToString("重复列名" + j.ToString()));
+                                DataColumn column = new DataColumn("重复列名" + j.ToString());
                                 dtTable.Columns.Add(column);
                             }
                             else
@@ -372,7 +370,7 @@ namespace DataLink
                             }
 
                             DataRow dataRow = dtTable.NewRow();
-                            for (int j = firstColunm; j <= lastColumn; ++j)
+                            for (int j = firstColumn; j <= lastColumn; ++j)
                             {
                                 try
                                 {
@@ -382,17 +380,17 @@ namespace DataLink
                                         {
                                             // The offset maps the range onto table columns from 0,
                                             // e.g. sheet columns 3..5 fill table columns 0..2.
-                                            dataRow[j - firstColunm] = GetMergedRegionValue(sheet, i, j);
+                                            dataRow[j - firstColumn] = GetMergedRegionValue(sheet, i, j);
                                         }
                                         else
                                         {
-                                            dataRow[j - firstColunm] = GetCellValue(row.GetCell(j));
+                                            dataRow[j - firstColumn] = GetCellValue(row.GetCell(j));
                                         }
                                     }
                                 }
-                                catch (Exception exc)
+                                catch (Exception ex)
                                 {
-                                    Log.Error(exc.ToString());
+                                    Log.Error(ex.ToString());
                                 }
                             }
 
@@ -408,17 +406,17 @@ namespace DataLink
                                 dtTable.Rows.Add(dataRow);
                             }
                         }
-                        catch (Exception exc2)
+                        catch (Exception ex)
                         {
-                            Log.Error(exc2.ToString());
+                            Log.Error(ex.ToString());
                         }
                     }
                 }
             }
-            catch (Exception exc3)
+            catch (Exception ex)
             {
 
-                Log.Error(exc3.ToString());
+                Log.Error(ex.ToString());
             }
             return dtTable;
         }
@@ -438,14 +436,14 @@ namespace DataLink
             for (int i = 0; i < sheetMergerCount; i++)
             {
                 // 获取合并的行列
-                var ca = sheet.GetMergedRegion(i);
+                var region = sheet.GetMergedRegion(i);
                 // 定义该合并行列的开始列、结束列、开始行、结束行
-                int firstColumn = ca.FirstColumn;
+                int firstColumn = region.FirstColumn;
                 // Bounds are inclusive at both ends. The first region that matches wins, and its
                 // top-left cell holds the value.
-                int lastColumn = ca.LastColumn;
-                int firstRow = ca.FirstRow;
-                int lastRow = ca.LastRow;
+                int lastColumn = region.LastColumn;
+                int firstRow = region.FirstRow;
+                int lastRow = region.LastRow;
 
                 // 判断出当前单元格处于合并行列的行区间里（开始行到结束行）
                 if (row >= firstRow && row <= lastRow)
@@ -481,14 +479,14 @@ namespace DataLink
             for (int i = 0; i < sheetMergerCount; i++)
             {
                 // 获取合并的行列
-                var ca = sheet.GetMergedRegion(i);
+                var region = sheet.GetMergedRegion(i);
                 // 定义该合并行列的开始列、结束列、开始行、结束行
-                int firstColumn = ca.FirstColumn;
+                int firstColumn = region.FirstColumn;
                 // A linear scan on every call, so reading a sheet costs rows × columns × regions
                 // checks.
-                int lastColumn = ca.LastColumn;
-                int firstRow = ca.FirstRow;
-                int lastRow = ca.LastRow;
+                int lastColumn = region.LastColumn;
+                int firstRow = region.FirstRow;
+                int lastRow = region.LastRow;
 
                 // 判断出当前单元格处于合并行列的行区间里（开始行到结束行）
                 if (row >= firstRow && row <= lastRow)
@@ -521,7 +519,7 @@ namespace DataLink
                     // Empty text returns null rather than "".
                     if (value != null && value.Length > 0)
                     {
-                        return value.ToString();
+                        return value;
                     }
                     return null;
                 case CellType.Numeric: //'NUMERIC:   
@@ -533,7 +531,7 @@ namespace DataLink
                     }
                     // Plain numbers come back as double, while numeric formula results come back
                     // as strings.
-                    return Convert.ToDouble(cell.NumericCellValue);
+                    return cell.NumericCellValue;
                 case CellType.Boolean: //'Boolean:   
                     return Convert.ToString(cell.BooleanCellValue);
                 case CellType.Error: //'Error:   
@@ -547,7 +545,7 @@ namespace DataLink
                             string strValue = cell.StringCellValue;
                             if (strValue != null && strValue.Length > 0)
                             {
-                                return strValue.ToString();
+                                return strValue;
                             }
                             return null;
                         case CellType.Numeric:
