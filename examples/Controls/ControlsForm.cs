@@ -37,7 +37,7 @@ namespace DataLink.Examples
             rounded.Controls.Add(new Label { Text = "圆角边框", AutoSize = true });
             rounded.Controls.Add(covered);
             panel.AddControlToGroupBox(rounded, "布局控件");
-            var grid = new MyMyGridPanel { ColumnCount = 2, RowCount = 2, Size = new Size(240, 60), CellBorderStyle = TableLayoutPanelCellBorderStyle.Single };
+            var grid = new MyGridPanel { ColumnCount = 2, RowCount = 2, Size = new Size(240, 60), CellBorderStyle = TableLayoutPanelCellBorderStyle.Single };
             grid.Controls.AddRange(new Control[] { new Label { Text = "A1" }, new Label { Text = "B1" }, new Label { Text = "A2" }, new Label { Text = "B2" } });
             panel.AddControlToGroupBox(grid, "布局控件");
             tables.TabPages.Add(new MyTabPage { Text = "导入的表格在此显示" });

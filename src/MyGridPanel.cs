@@ -3,10 +3,10 @@ using AntdUI;
 
 namespace DataLink
 {
-    internal class MyMyGridPanel : GridPanel
+    internal class MyGridPanel : GridPanel
     {
         #region 避免闪烁
-        public MyMyGridPanel()
+        public MyGridPanel()
         {
             SetStyle(ControlStyles.ResizeRedraw, true);
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
