@@ -164,15 +164,13 @@ namespace DataLink
         /// <summary>
         /// 根据ID获取子窗体
         /// </summary>
-        /// <param name="pos"></param>
+        /// <param name="id"></param>
         /// <returns></returns>
-        public IBaseControl GetChildControl(int pos)
+        public IBaseControl GetChildControl(int id)
         {
-            var child = GetAllChildControls();
             // Cast is lazy: it throws only if a child that does not implement IBaseControl comes
             // before the match. The result is null when no ID matches.
-            var result = child.Cast<IBaseControl>().FirstOrDefault(x => x.ID == pos);
-            return result;
+            return GetAllChildControls().Cast<IBaseControl>().FirstOrDefault(x => x.ID == id);
         }
 
         /// <summary>
@@ -181,13 +179,13 @@ namespace DataLink
         /// <returns></returns>
         public Control[] GetAllChildControls()
         {
-            List<Control> child = new List<Control>();
+            List<Control> children = new List<Control>();
             foreach (var flowPanel in groupBoxes.Values)
             {
                 // The order follows dictionary enumeration, not the on-screen order.
-                child.AddRange(flowPanel.GetAllChildControls());
+                children.AddRange(flowPanel.GetAllChildControls());
             }
-            return child.ToArray<Control>();
+            return children.ToArray<Control>();
         }
 
         /// <summary>
@@ -198,10 +196,10 @@ namespace DataLink
         {
             foreach (var flowPanel in groupBoxes.Values)
             {
-                foreach (var groupBox in flowPanel.GetAllChildControls())
+                foreach (var child in flowPanel.GetAllChildControls())
                 {
                     // The height is applied to every child in every group.
-                    groupBox.Height = height;
+                    child.Height = height;
                 }
             }
         }

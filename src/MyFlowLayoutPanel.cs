@@ -16,8 +16,8 @@ namespace DataLink
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        private CornerRadius _cornerRadius = new CornerRadius(new int?(5), 5, 5, 5, 0);
-        private CornerColors _cornerColors = new CornerColors(new Color?(Color.Transparent), new Color(), new Color(), new Color(), new Color());
+        private CornerRadius _cornerRadius = new CornerRadius(5, 5, 5, 5, 0);
+        private CornerColors _cornerColors = new CornerColors(Color.Transparent, new Color(), new Color(), new Color(), new Color());
 
         protected override CreateParams CreateParams
         {
@@ -64,8 +64,7 @@ namespace DataLink
         {
             // Base painting runs first so the rounded border is drawn over the background.
             base.OnPaint(e);
-            Rectangle rect = ClientRectangle;
-            RoundedControlHelper.DrawRoundedControl(e, rect, _cornerRadius, _cornerColors, 2);
+            RoundedControlHelper.DrawRoundedControl(e, ClientRectangle, _cornerRadius, _cornerColors, 2);
         }
     }
 }

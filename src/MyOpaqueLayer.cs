@@ -23,15 +23,15 @@ namespace DataLink
 
         private System.ComponentModel.IContainer components = new Container();
 
-        public MyOpaqueLayer(int Alpha, bool IsShowLoadingImage)
+        public MyOpaqueLayer(int alpha, bool showLoadingImage)
         {
             // Opaque skips the background erase so only OnPaint draws. Together with
             // WS_EX_TRANSPARENT, the siblings beneath show through the translucent fill.
             SetStyle(ControlStyles.Opaque, true);
             this.CreateControl();
-            _alpha = Alpha;
+            _alpha = alpha;
             //在加载时的提示
-            if (IsShowLoadingImage)
+            if (showLoadingImage)
             {
                 PictureBox picLoading = new System.Windows.Forms.PictureBox();
                 picLoading.BackColor = System.Drawing.Color.White;
@@ -40,9 +40,8 @@ namespace DataLink
                 picLoading.Size = new System.Drawing.Size(48, 48);
                 picLoading.SizeMode = PictureBoxSizeMode.AutoSize;
 
-                Point p = new Point(this.Location.X + (this.Width - picLoading.Width) / 2,
+                picLoading.Location = new Point(this.Location.X + (this.Width - picLoading.Width) / 2,
                     this.Location.Y + (this.Height - picLoading.Height) / 2);
-                picLoading.Location = p;
                 // With Anchor None the image keeps its relative position when the layer is
                 // resized.
                 picLoading.Anchor = AnchorStyles.None;

@@ -113,16 +113,15 @@ namespace DataLink
                 // Captured before the overwrite so ValueChanged carries both old and new values.
                 // The event fires even when the value is unchanged, and before the highlight is
                 // refreshed.
-                int _OldItemValue = _ItemValue;
+                int oldItemValue = _ItemValue;
                 _ItemValue = value;
                 // The binary text is padded to at least 16 digits. Red, green and blue are then
                 // read from positions 2, 1 and 0 of the array Converter.Reverse returns.
-                string _ColorValue = Convert.ToString(value, 2).PadLeft(16, '0');
-                string[] chars = Converter.Reverse(_ColorValue);
+                string[] chars = Converter.Reverse(Convert.ToString(value, 2).PadLeft(16, '0'));
                 CbRed.Checked = Convert.ToBoolean(int.Parse(chars[2]));
                 CbGreen.Checked = Convert.ToBoolean(int.Parse(chars[1]));
                 CbBlue.Checked = Convert.ToBoolean(int.Parse(chars[0]));
-                OnValueChanged(new ValueChangedEventArgs(_OldItemValue, value, null));
+                OnValueChanged(new ValueChangedEventArgs(oldItemValue, value, null));
                 BackColor = !DefaultValue.HasValue || DefaultValue == _ItemValue ? Color.Transparent : Color.LightSkyBlue;
             }
         }

@@ -46,15 +46,15 @@ namespace DataLink
         private void ProgressBox_Loaded(object sender, EventArgs e)
         {
             // The delegate's BeginInvoke runs the callback on a thread-pool thread and calls
-            // OnComplate when it returns. Starting on Load means the box exists before the work
+            // OnComplete when it returns. Starting on Load means the box exists before the work
             // begins.
-            _Callback.BeginInvoke(OnComplate, null);
+            _Callback.BeginInvoke(OnComplete, null);
         }
         /// <summary>
         /// 窗体操作完成，关闭窗体
         /// </summary>
         /// <param name="ar"></param>
-        private void OnComplate(IAsyncResult ar)
+        private void OnComplete(IAsyncResult ar)
         {
             // EndInvoke rethrows what the callback threw; it is logged, and Show returns false.
             try
@@ -183,7 +183,7 @@ namespace DataLink
             }
         }
 
-        private delegate bool IncreaseHandle(int nValue, string vinfo);
+        private delegate bool IncreaseHandle(int nValue, string nInfo);
         private delegate void MaxHandle(int max);
 
         /// <summary>

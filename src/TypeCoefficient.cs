@@ -190,7 +190,7 @@ namespace DataLink
                 }
                 // Any '.' already in the text blocks another one, even if it is selected and about
                 // to be replaced.
-                if (!(TbRealValue.Text.LastIndexOf('.') == -1))
+                if (TbRealValue.Text.LastIndexOf('.') != -1)
                 {
                     e.Handled = true;
                 }

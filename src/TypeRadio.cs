@@ -92,8 +92,8 @@ namespace DataLink
                 // value plus half the step plus one) is reached wins. For example, Values 0, 10,
                 // 20 gives between 6: 0 to 5 picks index 0, 6 to 15 picks index 1, and 16 and up
                 // picks index 2.
-                int inp = Convert.ToInt32(Values[1]) - Convert.ToInt32(Values[0]);
-                int between = inp / 2 + 1;
+                int step = Convert.ToInt32(Values[1]) - Convert.ToInt32(Values[0]);
+                int between = step / 2 + 1;
                 int index = 0;
                 for (int i = 1; i < Values.Count; i++)
                 {

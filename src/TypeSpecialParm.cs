@@ -40,7 +40,7 @@ namespace DataLink
         /// <summary>
         /// Position in this list is the MotorDirection value: 0 is CW, 1 is CCW.
         /// </summary>
-        private List<string> MotorRotaions = new List<string>()
+        private List<string> MotorRotations = new List<string>()
         {
             "CW",
             "CCW"
@@ -79,7 +79,7 @@ namespace DataLink
                 Dock = System.Windows.Forms.DockStyle.Bottom,
                 ItemName = "电机转向",
                 ItemValue = _MotorDirection,
-                Texts = MotorRotaions
+                Texts = MotorRotations
             };
             CtlSelect = new AntdUI.Checkbox()
             {
@@ -132,7 +132,7 @@ namespace DataLink
         {
             get
             {
-                return Ext.ToInt((object)CtlFixedAngle.ItemValue);
+                return Ext.ToInt(CtlFixedAngle.ItemValue);
             }
             set
             {
@@ -187,7 +187,7 @@ namespace DataLink
         /// </summary>
         private void FixedAngle_Changed(object sender, ValueChangedEventArgs e)
         {
-            FixedAngle = Ext.ToInt((object)(decimal)e.NewValue);
+            FixedAngle = Ext.ToInt((decimal)e.NewValue);
         }
         private void LedColor_Changed(object sender, ValueChangedEventArgs e)
         {

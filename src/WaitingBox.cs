@@ -26,7 +26,7 @@ namespace DataLink
         #endregion
 
         #region 构造
-        public WaitingBox(BackgroundWorker worker, int max, string filename)
+        public WaitingBox(BackgroundWorker worker, int max, string message)
         {
             InitializeComponent();
             this._worker = worker;
@@ -43,8 +43,8 @@ namespace DataLink
             this.Opacity = 0;
             this.FormEffectEnable = true;
             this.TimeSpan = 500;
-            if (filename != null && !filename.Equals(""))
-                this.Message = filename;
+            if (message != null && !message.Equals(""))
+                this.Message = message;
             else
                 this.Message = string.Empty;
 
@@ -150,11 +150,8 @@ namespace DataLink
             System.Drawing.Bitmap pic = new System.Drawing.Bitmap(pb.Image);
             System.Drawing.Rectangle r = new System.Drawing.Rectangle(0, 0, pb.Width, pb.Height);
             System.Drawing.PointF Center = new System.Drawing.PointF(r.Width / 2, r.Height / 2);
-            float x = 0f;
-            float y = 0f;
-
-            x = Center.X - pic.Width / 2;
-            y = Center.Y - pic.Height / 2;
+            float x = Center.X - pic.Width / 2;
+            float y = Center.Y - pic.Height / 2;
 
             System.Drawing.RectangleF recF = new System.Drawing.RectangleF(x, y, pic.Width, pic.Height);
             System.Drawing.PointF centerF = new System.Drawing.PointF(recF.X + recF.Width / 2, recF.Y + recF.Height / 2);
