@@ -43,6 +43,8 @@ namespace DataLink
             if (Owner != null)
             {
                 parent = (FrmMain)Owner;
+                // Load runs each time the page is shown again; subscribe only once.
+                ParameterEvent -= parent.SendChannelCommands;
                 ParameterEvent += parent.SendChannelCommands;
             }
 

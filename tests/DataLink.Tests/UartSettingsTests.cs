@@ -61,6 +61,30 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void APageShownAgainSendsEachReadOnce()
+        {
+            using (var sim = new Sim())
+            {
+                var main = OpenPage();
+                try
+                {
+                    Ui.Click(main, "UART数据");
+                    Ui.Click(main, "UART参数");
+                    main.frmSerial.PortB = sim.Link;
+                    Ui.Click(main, "连接");
+                    Ui.Click(main, "读取参数");
+                    Assert.True(Ui.Pump(() => Ui.Messages.Contains("温馨提示:读取完成")));
+                    Ui.Pump(() => false, 1000);
+                    Assert.Single(Ui.Messages, "温馨提示:读取完成");
+                }
+                finally
+                {
+                    Ui.Stop(main);
+                }
+            }
+        }
+
+        [Fact]
         public void AChannelWithoutAnEscIsAskedAgainWithTheOtherCrcThenReportedFailed()
         {
             using (var sim = new Sim())
